@@ -60,6 +60,7 @@ public static class ST_Debug
 	/// </summary>
 	public static void LogDebug(System.Object iObject)
 	{
+		Debug.Log(iObject);
 	}
 
 
@@ -69,6 +70,7 @@ public static class ST_Debug
 	/// </summary>
 	public static void LogDebug(string iString)
 	{
+		Debug.Log(iString);
 	}
 
 
@@ -79,6 +81,7 @@ public static class ST_Debug
 	/// </summary>
 	public static void LogDebug(string iFormat, params object[] iParameters)
 	{
+		Debug.Log(string.Format(iFormat, iParameters));
 	}
 
 
@@ -88,6 +91,7 @@ public static class ST_Debug
 	/// </summary>
 	public static void LogWarning(System.Object iObject)
 	{
+		Debug.LogWarning(iObject);
 	}
 
 
@@ -97,6 +101,7 @@ public static class ST_Debug
 	/// </summary>
 	public static void LogWarning(string iString)
 	{
+		Debug.LogWarning(iString);
 	}
 
 
@@ -107,6 +112,7 @@ public static class ST_Debug
 	/// </summary>
 	public static void LogWarning(string iFormat, params object[] iParameters)
 	{
+		Debug.LogWarning(string.Format(iFormat, iParameters));
 	}
 
 
@@ -116,6 +122,7 @@ public static class ST_Debug
 	/// </summary>
 	public static void LogError(System.Object iObject)
 	{
+		Debug.LogError(iObject);
 	}
 
 
@@ -125,6 +132,7 @@ public static class ST_Debug
 	/// </summary>
 	public static void LogError(string iString)
 	{
+		Debug.LogError(iString);
 	}
 
 
@@ -135,6 +143,7 @@ public static class ST_Debug
 	/// </summary>
 	public static void LogError(string iFormat, params object[] iParameters)
 	{
+		Debug.LogError(string.Format(iFormat, iParameters));
 	}
 
 
@@ -144,5 +153,6 @@ public static class ST_Debug
 	/// </summary>
 	public static void LogException(System.Exception iException)
 	{
+		Debug.LogError(iException);
 	}
 }

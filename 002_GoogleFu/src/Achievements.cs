@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using Prime31;
 
 public class Achievements : ST_XMLSingleton<Achievements>
 {

@@ -135,7 +135,7 @@ public class EnemyApproach : EnemyBase
 		
 		// This depends on the enum order between these two values. Faded renderers are made opaque
 		// again when attacking.
-		if(index >= ENEMY_INDEX.ENEMY_HOB_ARCHER && index <= ENEMY_INDEX.ENEMY_HOB_INFANTRY)
+		if(index >= GoogleFu.enemy_index.rowIds.ghost_level1 && index <= GoogleFu.enemy_index.rowIds.ghost_level3)
 		{
 			foreach(MeshRenderer meshRenderer in meshRendererList)
 			{

@@ -38,7 +38,7 @@ public class EnemyBase : MonoBehaviour
     public ENEMY_TYPE type = ENEMY_TYPE.APPROACH;
     public Transform basecampPoint;
 
-    public MagicElement.ELEMENT magicElementType = MagicElement.ELEMENT.MAX;
+    public MagicElement.ELEMENT magicElementType = MagicElement.ELEMENT.NONE;
 
     // private member variables
 
@@ -126,7 +126,7 @@ public class EnemyBase : MonoBehaviour
         {
             // The bar is shown only in FPS camera mode. Checking the current alpha first avoids
             // writing to the widget every frame.
-            if (MonoSingleton<GameManager>.instance.mainCamera.GetCameraMode() == CameraMain.CAMERA_MODE.FPS)
+            if (MonoSingleton<GameManager>.instance.mainCamera.GetCameraMode() == MainCamera.CAMERA_MODE.FOLLOW)
             {
                 if (hpGuagebar.alpha == 0)
                     hpGuagebar.alpha = 1;
@@ -540,7 +540,7 @@ public class EnemyBase : MonoBehaviour
             return;
 
         // 은폐상태일 경우
-        if(index >= GoogleFu.enemy_index.rowIds.APPEAR_10 && index <= GoogleFu.enemy_index.rowIds.APPEAR_11)
+        if(index >= GoogleFu.enemy_index.rowIds.ghost_level1 && index <= GoogleFu.enemy_index.rowIds.ghost_level3)
         {
             foreach (var v in meshRendererList)
             {

@@ -1,5 +1,5 @@
 using UnityEngine;
-using GoogleFu.item_table;
+using static GoogleFu.item_table;
 
 /// <summary>
 /// Fills the "Label" and "desc" child labels from the item_table row for itemIndex; itemIndex must

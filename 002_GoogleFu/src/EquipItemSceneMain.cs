@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GoogleFu.item_table;
+using static GoogleFu.item_table;
 
 
 /// <summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using GoogleFu.item_table;
+using static GoogleFu.item_table;
 
 /// <summary>
 /// Upgrade button for one category: shows the next item's price, confirms, charges coins and equips

@@ -195,6 +195,7 @@ public class Products : ST_XMLSingleton<Products>, ST_ISaveLoad
         ST_Singleton<ST_PurchaseManager>.GetInstance().SetEnabled(true);
 
         SetOpenableDialog(true);
+        ST_Singleton<ST_GameData>.GetInstance().Register(KEY, this);
     }
 
     private void Start()
@@ -384,7 +385,7 @@ public class Products : ST_XMLSingleton<Products>, ST_ISaveLoad
         if (product != null)
             message = string.Format(message, product.GetName());
 
-        MonoSingleton<UiPanelManager>.instance.MessageBox(message, base.gameObject, MessageBoxPanel.MESSAGEBOX_TYPE.OK, "OnMessageBox");
+        MonoSingleton<UiPanelManager>.instance.MessageBox(message, base.gameObject, MessageBoxPanel.MESSAGEBOX_TYPE.OK, "OnClosePurchaseDialog");
         this.mIsBootPurchaseDialog = true;
     }
 

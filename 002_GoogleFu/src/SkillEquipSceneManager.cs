@@ -1,5 +1,5 @@
 using UnityEngine;
-using GoogleFu.skill_upgrade;
+using static GoogleFu.skill_upgrade;
 
 public class SkillEquipSceneManager : MonoSingleton<SkillEquipSceneManager> {
 	public GameObject movieCameraObject;

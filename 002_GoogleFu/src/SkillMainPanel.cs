@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using GoogleFu.skill_upgrade;
+using static GoogleFu.skill_upgrade;
 
 public class SkillMainPanel : MonoBehaviour {
 	public UILabel descLabel;

@@ -1,5 +1,5 @@
 using UnityEngine;
-using GoogleFu.skill_upgrade;
+using static GoogleFu.skill_upgrade;
 
 public class SkillPreviewButton : MonoBehaviour {
 	public rowIds skillIndex;

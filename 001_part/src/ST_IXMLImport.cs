@@ -1,0 +1,8 @@
+/// <summary>
+/// XMLインポート
+/// </summary>
+public interface ST_IXMLImport
+{
+	bool Import();
+	bool Export();
+}

@@ -1,0 +1,4 @@
+public enum ProductType
+{
+    Coin = 0,
+}
