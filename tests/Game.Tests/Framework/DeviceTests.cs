@@ -1,31 +1,18 @@
 // Tests of the framework's device jobs: F3 purchase manager, F4 sign-in and achievements, F24 JNI helpers.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
-namespace Tests.Framework
+namespace GameTests.Framework
 {
 	public class DeviceTests
 	{
 		const string ProductA = "test_product_a";
 
-		static void Boot()
-		{
-			Application.SetPersistentDataPath(Path.Combine(Path.GetTempPath(), "device-" + Guid.NewGuid().ToString("N")));
-			Engine.Build(() =>
-			{
-				ST_Core core = new GameObject("ST_Core").AddComponent<ST_Core>();
-				core.STCoreParameters = new ST_Core.Parameters();
-				core.GameDataParameters = new ST_GameData.Parameters();
-				core.TimeParameters = new ST_Time.Parameters();
-			});
-		}
-
 		static ST_PurchaseManager Store(List<string> events)
 		{
-			Boot();
+			Fw.Core();
 			ST_PurchaseManager.RequestSucceededEvent += id => events.Add("Request " + id);
 			ST_PurchaseManager.PurchaseSucceededEvent += id => events.Add("Succeeded " + id);
 			ST_PurchaseManager.PurchaseCancelledEvent += id => events.Add("Cancelled " + id);
@@ -110,7 +97,7 @@ namespace Tests.Framework
 
 		static ST_GameCenter SignedOut(List<string> events)
 		{
-			Boot();
+			Fw.Core();
 			ST_GameCenter center = ST_GameCenter.GetInstance();
 			if (center.IsLogin()) { center.Logout(); Engine.Frame(); }
 			ST_GameCenter.SignInSucceededEvent += () => events.Add("SignIn");

@@ -8,10 +8,12 @@ namespace GameTests.Framework
 {
 	static class Fw
 	{
-		// A fresh data folder (unless kept) and an ST_Core whose fields are set before its Awake, as a scene does.
+		// An emptied data folder (unless kept) and an ST_Core whose fields are set before its Awake, as a scene does.
 		public static ST_Core Core(Action<ST_Core> wire = null, bool keepData = false)
 		{
-			if (!keepData) Application.SetPersistentDataPath(Path.Combine(Path.GetTempPath(), "fw-" + Guid.NewGuid().ToString("N")));
+			string data = Path.Combine(Path.GetTempPath(), "fw-tests");
+			if (!keepData && Directory.Exists(data)) Directory.Delete(data, true);
+			Application.SetPersistentDataPath(data);
 			ST_Core core = null;
 			Engine.Build(() =>
 			{

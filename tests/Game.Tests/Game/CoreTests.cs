@@ -22,7 +22,8 @@ namespace GameTests.Game
 	{
 		static void FreshSave()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "g1-core-" + System.Guid.NewGuid().ToString("N"));
+			string dir = Path.Combine(Path.GetTempPath(), "g1-core-save");
+			if (Directory.Exists(dir)) Directory.Delete(dir, true);
 			Application.SetPersistentDataPath(dir);
 		}
 
@@ -70,17 +71,21 @@ namespace GameTests.Game
 		}
 
 		[Fact]
-		public void Game_HideAdsHidesAndShowsBanner()
+		public void Game_BannerFollowsWebViewAndFullScreenAd()
 		{
 			Engine.Reset();
-			Engine.Build(() => { new GameObject("Native").AddComponent<Native>(); new GameObject("Game").AddComponent<global::Game>(); });
-			global::Game game = global::Game.GetInstance();
-			game.SetHideAds(true);
+			WebviewPanel web = null;
+			Engine.Build(() => { new GameObject("Native").AddComponent<Native>(); new GameObject("Game").AddComponent<global::Game>(); web = new GameObject("web").AddComponent<WebviewPanel>(); });
+			Native.InitializeBanner();
+			web.SetUrl("about:blank");
+			web.SetWebViewObject();
 			Assert.False(UnityPlayerNativeActivity.sInstance.BannerShown);
-			game.SetHideAds(false);
+			web.Terminate();
 			Assert.True(UnityPlayerNativeActivity.sInstance.BannerShown);
-			game.SetRecording(true);
-			Assert.True(game.IsRecording());
+			Native.ShowFullScreenAds();
+			Assert.False(UnityPlayerNativeActivity.sInstance.BannerShown);
+			Engine.Frame();
+			Assert.True(UnityPlayerNativeActivity.sInstance.BannerShown);
 		}
 
 		static GameObject ItemPrefab(item_table.rowIds index, EquipItem.ITEM_CATEGORY category, EquipItem.EQUIP_TYPE type)

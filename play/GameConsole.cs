@@ -1,0 +1,62 @@
+// The phone's screen and touch panel: reads commands, feeds them to the game and prints what it shows.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+public static class GameConsole
+{
+	public const string Help = "commands: tap NAME | hold X Y SECONDS | drag NAME ONTO | slider NAME VALUE | key KEY | wait SECONDS | screen | quit";
+
+	public static void Run(TextReader input)
+	{
+		Engine.Log(Help);
+		string line;
+		while (!Engine.QuitRequested && (line = input.ReadLine()) != null)
+			Do(line);
+		if (!Engine.QuitRequested) Engine.Quit();
+	}
+
+	// Runs one command, then one frame so the game sees it.
+	public static void Do(string line)
+	{
+		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0) return;
+		Engine.Log("> " + line.Trim());
+		bool ok = true;
+		switch (w[0])
+		{
+			case "tap": ok = w.Length > 1 && UICamera.Tap(Find(w[1])); break;
+			case "drag": ok = w.Length > 2 && UICamera.Drag(Find(w[1]), Find(w[2])); break;
+			case "slider": ok = w.Length > 2 && UICamera.SetSlider(Find(w[1]), Num(w[2])); break;
+			case "key": KeyCode k = KeyCode.C; ok = w.Length > 1 && Enum.TryParse(w[1], true, out k); if (ok) Input.PressKey(k); break;
+			case "hold": ok = w.Length > 3; if (ok) Hold(new Vector2(Num(w[1]), Num(w[2])), Num(w[3])); break;
+			case "wait": ok = w.Length > 1; if (ok) Engine.Run(Num(w[1])); break;
+			case "screen": Engine.Log("scene: " + Application.loadedLevelName); foreach (string s in UICamera.DescribeScreen()) Engine.Log("  " + s); break;
+			case "quit": Engine.Quit(); return;
+			default: ok = false; break;
+		}
+		if (!ok) Engine.Log("cannot: " + line.Trim() + " (" + Help + ")");
+		Engine.Frame();
+	}
+
+	static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	// An active object by name or path in the loaded scenes.
+	public static GameObject Find(string name) { return GameObject.Find(name); }
+
+	// A finger put down at a screen point, held, then lifted (the mouse follows it as in the editor).
+	static void Hold(Vector2 at, float seconds)
+	{
+		Input.SetMouse(at, true);
+		Input.SetTouches(new Touch(0, at, TouchPhase.Began));
+		Engine.Frame();
+		Input.SetTouches(new Touch(0, at, TouchPhase.Stationary));
+		Engine.Run(seconds);
+		Input.SetTouches(new Touch(0, at, TouchPhase.Ended));
+		Input.SetMouse(at, false);
+		Engine.Frame();
+		Input.ClearTouches();
+	}
+}

@@ -1,0 +1,7 @@
+// The EquipItemScene scene.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void EquipItemScene() { }
+}

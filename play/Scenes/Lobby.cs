@@ -1,0 +1,7 @@
+// The Lobby scene.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void Lobby() { }
+}

@@ -1,0 +1,7 @@
+// The SkillScene scene.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void SkillScene() { }
+}
