@@ -128,10 +128,9 @@ namespace GameTests.Game
 			Assert.Equal(1, equip.equipPoints[3].childCount);
 		}
 
-		[Fact]
-		public void MessageBox_YesNoAnswerReachesReceiverWhileTimeStopped()
+		// A message box prefab, UiPanelManager and a camera, as the menu scenes hold them.
+		static void MessageBoxScene(System.Action more)
 		{
-			Engine.Reset();
 			GameObject prefab = Engine.NewPrefab("MessageBoxPanel");
 			MessageBoxPanel panel = prefab.AddComponent<MessageBoxPanel>();
 			panel.textLabel = new GameObject("text").AddComponent<UILabel>();
@@ -139,24 +138,47 @@ namespace GameTests.Game
 			panel.yesButton = new GameObject("yes").AddComponent<UIButton>();
 			panel.noButton = new GameObject("no").AddComponent<UIButton>();
 			foreach (Component c in new Component[] { panel.textLabel, panel.okButton, panel.yesButton, panel.noButton }) c.transform.parent = prefab.transform;
-			Receiver receiver = null;
 			Engine.Build(() =>
 			{
 				new GameObject("Camera");
 				new GameObject("UiPanelManager").AddComponent<UiPanelManager>().messageboxPanelPrefab = prefab;
-				receiver = new GameObject("receiver").AddComponent<Receiver>();
+				more();
 			});
+		}
+
+		[Fact]
+		public void MessageBox_YesNoAnswerReachesReceiverWhileTimeStopped()
+		{
+			Engine.Reset();
+			Receiver receiver = null;
+			MessageBoxScene(() => receiver = new GameObject("receiver").AddComponent<Receiver>());
 			Time.timeScale = 0;
 			MonoSingleton<UiPanelManager>.instance.MessageBox("need coin", receiver.gameObject, MessageBoxPanel.MESSAGEBOX_TYPE.YESNO, "OnPurchasePanel");
 			Engine.Frame();
-			GameObject shown = GameObject.Find("no");
 			Assert.Null(GameObject.Find("ok"));
 			Assert.Equal("need coin", GameObject.Find("text").GetComponent<UILabel>().text);
-			shown.SendMessage("OnClick");
+			GameObject.Find("no").SendMessage("OnClick");
 			Assert.Equal("OnPurchasePanel False", receiver.answer);
 			Engine.Frame();
-			Engine.Frame();
 			Assert.Null(GameObject.Find("text"));
+		}
+
+		[Fact]
+		public void Products_PaidPurchaseCreditsCoinsSavesQueueAndClosesDialog()
+		{
+			Engine.Reset();
+			GameTests.Framework.Fw.Core();
+			System.Collections.Generic.List<string> log = new System.Collections.Generic.List<string>();
+			Engine.Log = log.Add;
+			MessageBoxScene(() => new GameObject("Products").AddComponent<Products>().List = new[] { new Product { ID = "coin_a", Type = ProductType.Coin, Count = 700, IsConsumable = true } });
+			UnityPurchaseActivity.TestApprove("coin_a");
+			Assert.True(Products.RequestPurchase("coin_a"));
+			Engine.Frame();
+			Engine.Frame();
+			Assert.Equal(700, MonoSingleton<UserInfoManager>.instance.GetUserCoin());
+			Assert.Equal(0, PlayerPrefs.GetInt("PRODUCT_PurchaseCount", -1));
+			GameObject.Find("ok").SendMessage("OnClick");
+			Assert.DoesNotContain(log, l => l.Contains("no receiver"));
 		}
 	}
 }
