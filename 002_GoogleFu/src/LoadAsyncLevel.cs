@@ -155,6 +155,8 @@ public class LoadAsyncLevel : MonoSingleton<LoadAsyncLevel> {
 		{
 			loadObject.transform.FindChild("Camera").gameObject.SetActive(false);
 		}
+		if(loadLabel != null)
+			loadLabel.enabled = false;
 	}
 	
 	IEnumerator NextScene()

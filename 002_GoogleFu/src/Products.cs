@@ -196,6 +196,7 @@ public class Products : ST_XMLSingleton<Products>, ST_ISaveLoad
 
         SetOpenableDialog(true);
         ST_Singleton<ST_GameData>.GetInstance().Register(KEY, this);
+        ST_Singleton<ST_GameData>.GetInstance().Load(KEY);
     }
 
     private void Start()

@@ -132,6 +132,7 @@ public class UserInfoManager : MonoSingleton<UserInfoManager>
 				Localization.language = "english";
 				break;
         }
+		language = Localization.language;
     }
 
 	/// <summary>

@@ -22,8 +22,8 @@ namespace UnityEngine
 		{
 			get
 			{
-				var dir = Environment.GetEnvironmentVariable("GAME_DATA_DIR");
-				if (string.IsNullOrEmpty(dir)) dir = dataPath ?? Path.Combine(Path.GetTempPath(), "game-data");
+				var dir = dataPath ?? Environment.GetEnvironmentVariable("GAME_DATA_DIR");
+				if (string.IsNullOrEmpty(dir)) dir = Path.Combine(Path.GetTempPath(), "game-data");
 				Directory.CreateDirectory(dir);
 				return dir;
 			}
