@@ -3,11 +3,12 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public static class GameConsole
 {
-	public const string Help = "commands: tap NAME | hold X Y SECONDS | drag NAME ONTO | slider NAME VALUE | key KEY | wait SECONDS | screen | quit";
+	public const string Help = "commands: tap NAME (quote names with spaces) | hold X Y SECONDS | drag NAME ONTO | slider NAME VALUE | key KEY | wait SECONDS | screen | quit";
 
 	public static void Run(TextReader input)
 	{
@@ -21,7 +22,7 @@ public static class GameConsole
 	// Runs one command, then one frame so the game sees it.
 	public static void Do(string line)
 	{
-		string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		string[] w = Regex.Matches(line, "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToArray();
 		if (w.Length == 0) return;
 		Engine.Log("> " + line.Trim());
 		bool ok = true;

@@ -21,6 +21,8 @@ public class SkillEquipSceneManager : MonoSingleton<SkillEquipSceneManager> {
 
 
 	public void PlayMovieTexture(rowIds _index) {
+		movieCameraObject.SetActive (true);
+		movieTextureUI.SetActive (true);
 	}
 
 
