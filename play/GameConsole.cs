@@ -44,8 +44,17 @@ public static class GameConsole
 
 	static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-	// An active object by name or path in the loaded scenes.
-	public static GameObject Find(string name) { return GameObject.Find(name); }
+	// An active object by name or path in the loaded scenes; NAME#N is the Nth of its siblings named so.
+	public static GameObject Find(string name)
+	{
+		int n = 1, i = name.LastIndexOf('#');
+		if (i > 0 && int.TryParse(name.Substring(i + 1), out n)) name = name.Substring(0, i);
+		GameObject go = GameObject.Find(name);
+		if (go == null || n == 1 || go.transform.parent == null) return n == 1 ? go : null;
+		foreach (Transform t in go.transform.parent)
+			if (t.name == go.name && t.gameObject.activeSelf && --n == 0) return t.gameObject;
+		return null;
+	}
 
 	// A finger put down at a screen point, held, then lifted (the mouse follows it as in the editor).
 	static void Hold(Vector2 at, float seconds)

@@ -1,4 +1,4 @@
-// Stand-in for the mesh exploder plug-in: Crack and Explode hide the objects tagged "Exploder" within Radius; the centroid comes from collider bounds.
+// Stand-in for the mesh exploder plug-in: Crack and Explode log the objects tagged "Exploder" within Radius, Explode also hides them; the centroid comes from collider bounds.
 using UnityEngine;
 
 public class ExploderObject : MonoBehaviour
@@ -6,15 +6,15 @@ public class ExploderObject : MonoBehaviour
 	public float Radius = 3f;
 	public float Force = 30f;
 
-	public void Crack() { Hide("cracked"); }
-	public void Explode() { Hide("exploded"); }
+	public void Crack() { Hide("cracked", false); }
+	public void Explode() { Hide("exploded", true); }
 
-	void Hide(string what)
+	void Hide(string what, bool hide)
 	{
 		foreach (Collider c in Physics.OverlapSphere(transform.position, Radius))
 		{
 			if (!c.gameObject.CompareTag("Exploder")) continue;
-			c.gameObject.SetActive(false);
+			if (hide) c.gameObject.SetActive(false);
 			Debug.Log("Exploder: " + what + " " + c.gameObject.name);
 		}
 	}
