@@ -15,7 +15,7 @@ public static partial class Scenes
 		em.prefabList = units;
 		em.formationPrefab = GameEnemiesFormation("Formation", false);
 		em.wagonformationPrefab = GameEnemiesFormation("Wagon", true);
-		em.enemyCountLabel = Kit.Label(Kit.Go("EnemyHud"), "EnemyCountLabel", "0/0");
+		em.enemyCountLabel = GameObject.Find("EnemyCountLabel").GetComponent<UILabel>();
 		Kit.Go("EnemyPool").AddComponent<SpawnPool>().poolName = "Enemy";
 
 		GameObject coin = Engine.NewPrefab("Coin");
@@ -24,10 +24,17 @@ public static partial class Scenes
 		coin.AddComponent<BaseDropItem>();
 		Kit.Go("DropManager").AddComponent<DropManager>().coinPrefab = coin;
 
-		GameObject icon = Engine.NewPrefab("OutlineIcon");
-		icon.layer = LayerMask.NameToLayer("UI_NGUI");
-		icon.AddComponent<UISprite>().spriteName = "icon_enemy";
-		icon.AddComponent<OutlineIcon>().blinkObject = Kit.Sprite(icon, "Blink", "icon_warning");
+		// A tower by the upper gate: it lobs arrows at the hero when he comes within 40.
+		GameObject tower = Kit.Go("Tower");
+		tower.transform.position = new Vector3(12f, 0f, 48f);
+		BoxCollider box = tower.AddComponent<BoxCollider>();
+		box.center = new Vector3(0, 3, 0);
+		box.size = new Vector3(3, 6, 3);
+		Tower t = tower.AddComponent<Tower>();
+		t.projectile = missile.GetComponent<Rigidbody>();
+		t.spawnTarget = Kit.Go("Muzzle", tower).transform;
+		t.spawnTarget.localPosition = new Vector3(0, 8, 0);
+		t.predictionLine = tower.AddComponent<LineRenderer>();
 	}
 
 	// One prefab per enemy kind of enemy_index: melee, ranged (arrows or magic balls), healer, toge.
@@ -36,7 +43,7 @@ public static partial class Scenes
 		string n = id.ToString();
 		GameObject go = Engine.NewPrefab(n);
 		go.tag = "Enemy";
-		go.layer = LayerMask.NameToLayer("Enemy");
+		go.layer = LayerMask.NameToLayer("enemy");
 		EnemyBase e;
 		if (n.Contains("archer") || n.StartsWith("wizard"))
 		{
@@ -79,7 +86,7 @@ public static partial class Scenes
 		SphereCollider c = go.AddComponent<SphereCollider>();
 		c.isTrigger = true;
 		c.radius = 3f;
-		if (LayerMask.NameToLayer("formation") > 0) go.layer = LayerMask.NameToLayer("formation");
+		go.layer = LayerMask.NameToLayer("formation");
 		go.AddComponent<Pathfinding>();
 		if (!wagon) { go.AddComponent<Formation>(); return go; }
 		WagonUnit w = go.AddComponent<WagonUnit>();

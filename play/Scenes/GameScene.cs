@@ -28,7 +28,8 @@ public static partial class Scenes
 		game.baseIcon = GameSceneAt(Kit.Sprite(hud, "BaseIcon", "icon_hime").gameObject, -600f, 240f);
 		game.coinLabel = Kit.Label(GameSceneAt(Kit.Sprite(hud, "CoinIcon", "coin").gameObject, 300f, 320f), "CoinLabel", "0");
 		game.criticialHitLabel = Kit.Label(GameSceneAt(Kit.Sprite(hud, "CriticalIcon", "critical").gameObject, 300f, 280f), "CriticalLabel", "0");
-		Kit.Label(GameSceneAt(Kit.Sprite(hud, "EnemyIcon", "enemy").gameObject, 300f, 240f), "EnemyCountLabel", "0/0");
+		Kit.Label(GameSceneAt(Kit.Sprite(hud, "EnemyIcon", "enemy").gameObject, 300f, 240f), "EnemyCountLabel", "0/0"); // EnemyManager's count
+
 		game.systemMessage = Kit.Label(hud, "SystemMessage");
 		game.startTexture = Kit.Sprite(hud, "StartTexture", "start").gameObject;
 		game.feverTexture = Kit.Go("FeverTexture", hud).AddComponent<UITexture>().gameObject;
@@ -119,7 +120,7 @@ public static partial class Scenes
 			sb.index = slot;
 			sb.skillIconList = new GameObject[System.Enum.GetValues(typeof(GoogleFu.skill_upgrade.rowIds)).Length];
 			for (int id = 1; id < sb.skillIconList.Length; id++)
-				sb.skillIconList[id] = Kit.Sprite(b.gameObject, "Icon", "skill_" + (GoogleFu.skill_upgrade.rowIds)id).gameObject;
+				sb.skillIconList[id] = Kit.Sprite(b.gameObject, ((GoogleFu.skill_upgrade.rowIds)id).ToString(), "skill_icon_" + id).gameObject;
 		}
 
 		// Managers of the stage.
@@ -203,9 +204,12 @@ public static partial class Scenes
 		foreach (GameObject g in new[] { p.preditOb, p.rangeObject, p.jumpReadyEffect.gameObject }) g.SetActive(false);
 		p.rotateActionEffectPrefab = Engine.NewPrefab("RotateActionEffect");
 		p.chargeFlashEffectPrefab = Engine.NewPrefab("ChargeFlashEffect");
+		// The built block, a z-up model the skill turns upright.
 		GameObject block = p.obstacleObject = Engine.NewPrefab("ObstacleBlock");
 		block.tag = "Construction";
-		block.AddComponent<BoxCollider>().size = new Vector3(4f, 4f, 4f);
+		BoxCollider box = block.AddComponent<BoxCollider>();
+		box.center = new Vector3(0f, 0f, 2f);
+		box.size = new Vector3(4f, 4f, 4f);
 		block.AddComponent<Rigidbody>();
 		block.AddComponent<BaseConstruction>();
 		return p;

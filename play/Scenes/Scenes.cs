@@ -8,7 +8,7 @@ public static partial class Scenes
 	// Registers every scene under the name the code loads, then loads the first one.
 	public static void Start()
 	{
-		LayerMask.SetLayerNames("Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "ground", "UI_NGUI", "Enemy", "Player");
+		LayerMask.SetLayerNames("Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "ground", "UI_NGUI", "enemy", "Player", "area", "gimmick", "formation", "obstacle");
 		Application.RegisterScene(First, Boot);
 		Application.RegisterScene("Title", Title);
 		Application.RegisterScene("Lobby", Lobby);

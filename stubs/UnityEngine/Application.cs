@@ -14,7 +14,10 @@ namespace UnityEngine
 
 		public static string loadedLevelName { get; internal set; } = "";
 		public static SystemLanguage systemLanguage { get; private set; } = SystemLanguage.English;
-		public static int targetFrameRate { get; set; } = -1;
+		static int frameRate = -1;
+
+		// Frames run at the rate the game asks for (the host's default otherwise).
+		public static int targetFrameRate { get { return frameRate; } set { frameRate = value; if (value > 0) Engine.FrameDelta = 1f / value; } }
 
 		public static void SetSystemLanguage(SystemLanguage language) { systemLanguage = language; }
 
@@ -53,7 +56,7 @@ namespace UnityEngine
 			scenes.Clear();
 			loadedLevelName = "";
 			systemLanguage = SystemLanguage.English;
-			targetFrameRate = -1;
+			frameRate = -1;
 		}
 	}
 }

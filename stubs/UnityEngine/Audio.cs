@@ -29,6 +29,6 @@ namespace UnityEngine
 
 		public void PlayOneShot(AudioClip clip) { if (clip != null) shotEnd = Mathf.Max(shotEnd, Now + Length(clip)); }
 		public void Stop() { playing = false; shotEnd = 0; }
-		public bool isPlaying { get { return playing && (loop || Now < end) || Now < shotEnd; } }
+		public bool isPlaying { get { return !destroyed && (playing && (loop || Now < end) || Now < shotEnd); } }
 	}
 }
