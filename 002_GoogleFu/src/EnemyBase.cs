@@ -124,7 +124,7 @@ public class EnemyBase : MonoBehaviour
         // HP 바  
         if (hpGuagebar != null && bDie == false)
         {
-            // The bar is shown only in FPS camera mode. Checking the current alpha first avoids
+            // The bar is shown only in FOLLOW camera mode. Checking the current alpha first avoids
             // writing to the widget every frame.
             if (MonoSingleton<GameManager>.instance.mainCamera.GetCameraMode() == MainCamera.CAMERA_MODE.FOLLOW)
             {
