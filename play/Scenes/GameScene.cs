@@ -38,7 +38,12 @@ public static partial class Scenes
 		game.stageClearPanel = Kit.Sprite(hud, "StageClearPanel", "stage_clear").gameObject;
 		game.stageComplete = Kit.Sprite(hud, "StageComplete", "stage_complete").gameObject;
 		game.missionClear = Kit.Sprite(hud, "MissionClear", "mission_clear").gameObject;
-		GameSceneButton(game.missionClear, "MissionClearOkButton", "ok", 0f, -150f).onClick.Add(new EventDelegate(game.ShowResultPanel));
+		UIButton missionOk = GameSceneButton(game.missionClear, "MissionClearOkButton", "ok", 0f, -150f);
+		missionOk.onClick.Add(new EventDelegate(game.ShowResultPanel));
+		game.missionClear.AddComponent<TweenPosition>().enabled = false;
+		CloseButtonForAnimation missionClose = missionOk.gameObject.AddComponent<CloseButtonForAnimation>();
+		missionClose.parentPanel = game.missionClear;
+		missionClose.bDeactive = true;
 		foreach (GameObject g in new[] { game.systemMessage.gameObject, game.startTexture, game.feverTexture, game.feverModeSprite, game.stageClearPanel, game.stageComplete, game.missionClear })
 			g.SetActive(false);
 

@@ -410,8 +410,10 @@ namespace GameTests.Play
 			string screen = Screen();
 			Assert.Contains("MissionClear  UISprite sprite=mission_clear", screen);
 			Assert.DoesNotContain("ResultPanel", screen);
-			PlayRun.Do("tap MissionClearOkButton", "wait 0.5");
-			Assert.Contains("ResultPanel/RewardLabel  UILabel \"150\"", Screen());
+			PlayRun.Do("tap MissionClearOkButton", "wait 1.5");
+			screen = Screen();
+			Assert.Contains("ResultPanel/RewardLabel  UILabel \"150\"", screen);
+			Assert.DoesNotContain("MissionClear  UISprite", screen);
 			Assert.Equal(100 + 50 + 150, User.GetUserCoin());
 			Assert.True(ES2.Load<bool>(MissionManager.MakeFileTag(0, "end_mission")));
 			Assert.Equal(MissionBase.MISSION_TYPE.CRITICAL_COUNT, MonoSingleton<MissionManager>.instance.GetCurrentMission().missiontype);
