@@ -16,15 +16,6 @@ namespace GameTests.Play
 		static GameObject Find(string name) { return GameObject.Find(name); }
 		static string Screen() { return PlayRun.Screen(); }
 
-		static void Stage(int stage = 1, int sub = 1, System.Action before = null)
-		{
-			PlayRun.Start();
-			PlayRun.Until("Title");
-			if (before != null) before();
-			MonoSingleton<GlobalDataManager>.instance.SetStage(stage, sub);
-			MonoSingleton<LoadAsyncLevel>.instance.Load("GameScene");
-			PlayRun.Until("GameScene");
-		}
 
 		static List<EnemyBase> Alive() { return PoolManager.Pools["Enemy"].GetComponentsInChildren<EnemyBase>().Where(e => e.gameObject.activeInHierarchy).ToList(); }
 
@@ -36,7 +27,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Spawning_SheetGroupsComeFromGatesAfterAWarningAndWalkToTheCamp()
 		{
-			Stage();
+			PlayRun.Stage();
 			Assert.Contains("EnemyCountLabel  UILabel \"10/10\"", Screen());
 			List<EnemyBase> first = Alive();
 			Assert.Equal(10, first.Count);
@@ -62,7 +53,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Spawning_ABrokenGateSendsNothing()
 		{
-			Stage();
+			PlayRun.Stage();
 			Find("spawn_1/right/Portal").GetComponent<BaseConstruction>().Damage(210);
 			Assert.True(PlayRun.Saw("Exploder: exploded Portal"));
 			PlayRun.Do("wait 11");
@@ -75,7 +66,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Kinds_MeleeAndRangedUnitsHitTheCamp()
 		{
-			Stage();
+			PlayRun.Stage();
 			Group(new Vector3(0f, 0f, 14f), "knight_level1", 3).StopMove();
 			Group(new Vector3(-24f, 0f, -10f), "archer_level1", 3).StopMove();
 			Group(new Vector3(24f, 0f, -10f), "wizard_level1", 3).StopMove();
@@ -96,7 +87,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Kinds_HealerMendsHurtUnitsAround()
 		{
-			Stage();
+			PlayRun.Stage();
 			Group(new Vector3(20f, 0f, 0f), "healer_level1", 1).StopMove();
 			Group(new Vector3(22f, 0f, 0f), "sk_king_lv1", 1).StopMove();
 			EnemyBase king = Alive().Single(e => e.index == enemy_index.rowIds.sk_king_lv1);
@@ -111,7 +102,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Kinds_TogeHurtsTheHeroOnContactAndBlocksBlastsFromTheFront()
 		{
-			Stage();
+			PlayRun.Stage();
 			PlayRun.Do("wait 2");
 			Group(Game.player.transform.position, "toge_level1", 1).StopMove();
 			PlayRun.Do("wait 0.1");
@@ -135,7 +126,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Kinds_WagonReleasesItsUnits()
 		{
-			Stage();
+			PlayRun.Stage();
 			Formation far = Group(new Vector3(-40f, 0f, 40f), "knight_level1", 4, "transport");
 			far.StopMove();
 			Formation near = Group(new Vector3(0f, 0f, 40f), "knight_level1", 4, "transport");
@@ -157,7 +148,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Kinds_TowerFiresAtTheHeroWithinReach()
 		{
-			Stage();
+			PlayRun.Stage();
 			PlayRun.Do("wait 3");
 			Assert.False(PlayRun.Saw("shoot fire"));
 			Game.player.transform.position = new Vector3(12f, 0f, 15f);
@@ -172,7 +163,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Hits_HeroSwingsKillCountAndPay()
 		{
-			Stage();
+			PlayRun.Stage();
 			PlayRun.Do("wait 40");
 			int kills = Game.GetEnemyKillCount();
 			Assert.True(kills > 0);
@@ -184,7 +175,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Hits_HpBarFollowsAHurtUnitUntilItDies()
 		{
-			Stage();
+			PlayRun.Stage();
 			Group(new Vector3(30f, 0f, 30f), "sk_king_lv1", 1).StopMove();
 			EnemyBase king = Alive().Single(e => e.index == enemy_index.rowIds.sk_king_lv1);
 			king.Damage(10);
@@ -206,7 +197,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Hits_CriticalBlastKillPaysDoubleAndKnocksBack()
 		{
-			Stage();
+			PlayRun.Stage();
 			Group(new Vector3(30f, 0f, 30f), "knight_level1", 1).StopMove();
 			EnemyBase knight = Alive().Single(e => e.parentFormation.transform.position.x > 20f);
 			knight.DamageExplosion(99, knight.transform.position + new Vector3(-3f, 0f, 0f), true, true);
@@ -221,7 +212,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Hits_FiftiethKillIsAnnounced()
 		{
-			Stage();
+			PlayRun.Stage();
 			List<EnemyBase> all = new List<EnemyBase>();
 			for (int i = 0; i < 5; i++)
 			{
@@ -254,7 +245,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Camp_HurtShowsOnItsBarAndIconThenBreaksIntoGameOver()
 		{
-			Stage();
+			PlayRun.Stage();
 			Group(new Vector3(0f, 0f, 12f), "darkknight_lv3", 2).StopMove();
 			PlayRun.Do("wait 5");
 			int hp = Game.GetBasecamp().GetHp();
@@ -276,7 +267,7 @@ namespace GameTests.Play
 		[Fact]
 		public void GameOver_ContinuePaysAndRevivesCampAndHero()
 		{
-			Stage(before: () => User.SetUserCoin(1200));
+			PlayRun.Stage(before: () => User.SetUserCoin(1200));
 			PlayRun.Do("wait 2");
 			Game.player.Damage(10);
 			Assert.Equal(20, Game.player.GetHp());
@@ -310,7 +301,7 @@ namespace GameTests.Play
 		[Fact]
 		public void GameOver_GiveUpSavesStatisticsAndLeadsToTheLobby()
 		{
-			Stage(before: () => User.SetUserCoin(600));
+			PlayRun.Stage(before: () => User.SetUserCoin(600));
 			Group(new Vector3(30f, 0f, 30f), "knight_level1", 3).StopMove();
 			foreach (EnemyBase e in Alive().Where(e => e.transform.position.x > 20f)) e.DamageExplosion(99, e.transform.position, true);
 			BreakCamp();
@@ -340,7 +331,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Clear_SavesRankAndCoinsThenLeadsToTheNextStage()
 		{
-			Stage(before: () => User.SetUserCoin(100));
+			PlayRun.Stage(before: () => User.SetUserCoin(100));
 			ClearStage();
 			Assert.Contains("StageClearPanel  UISprite sprite=stage_clear", Screen());
 			Assert.True(PlayRun.Saw("save ok"));
@@ -366,7 +357,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Clear_RankFollowsTheCampLeftAndLobbyLeadsBack()
 		{
-			Stage(2, 3);
+			PlayRun.Stage(2, 3);
 			Game.GetBasecamp().Damage(100);
 			ClearStage();
 			PlayRun.Do("wait 2");

@@ -15,16 +15,6 @@ namespace GameTests.Play
 		static GameObject Find(string name) { return GameObject.Find(name); }
 		static float Value(string name) { return Find(name).GetComponent<UIProgressBar>().value; }
 
-		// The title reached, then the stage chosen and loaded as the stage select's start does.
-		static void Stage(int stage = 1, int sub = 1, System.Action before = null)
-		{
-			PlayRun.Start();
-			PlayRun.Until("Title");
-			if (before != null) before();
-			MonoSingleton<GlobalDataManager>.instance.SetStage(stage, sub);
-			MonoSingleton<LoadAsyncLevel>.instance.Load("GameScene");
-			PlayRun.Until("GameScene");
-		}
 
 		// The screen point of a world point while a charge is held: the camera then sits at 2.25 times its follow offset
 		// (0, 15, -15) from the hero (fever holds it 0.9 as high), looking at him.
@@ -77,7 +67,7 @@ namespace GameTests.Play
 		[Fact]
 		public void StageStart_MapCampHeroPlaced_HudReset_BannerMusic_SpawnsQueued()
 		{
-			Stage(2, 1);
+			PlayRun.Stage(2, 1);
 			GameObject map = Find("Stage_02_01(Clone)");
 			Assert.Equal(new Vector3(-550f, 0f, -400f), map.transform.position);
 			Vector3 start = Find("start_position_1").transform.position, camp = Game.baseCampPosition.position;
@@ -98,7 +88,7 @@ namespace GameTests.Play
 		[Fact]
 		public void ChargeAndJump_GaugeEffectsRange_LandsOnPoint_DamagesAround_FeverPoints()
 		{
-			Stage();
+			PlayRun.Stage();
 			Vector3 target = new Vector3(0f, 0f, 15f);
 			Group(target, "knight_level3", 6);
 			PlayRun.Do("wait 1");
@@ -121,7 +111,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Jump_CracksTheGateItAimsAt_LandingOnItTakesItsHitPoints()
 		{
-			Stage();
+			PlayRun.Stage();
 			GameObject portal = Find("spawn_1/up/Portal");
 			PlayRun.Do("hold " + Aim(new Vector3(0f, 0f, 30f)) + " 3", "wait 5");
 			PlayRun.Do("hold " + Aim(portal.transform.position) + " 3");
@@ -135,7 +125,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Jump_OntoAFormationHitsItsCentre_LandingOnAnEnemyIsCritical()
 		{
-			Stage();
+			PlayRun.Stage();
 			Formation f = Group(new Vector3(0f, 0f, 15f), "knight_level3", 3);
 			PlayRun.Do("wait 2", "hold " + Aim(f.transform.position) + " 3", "wait 2");
 			Assert.True(PlayRun.Saw("formation center"));
@@ -146,7 +136,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Tap_TurnsTheHeroTowardThePoint_WithoutJumping()
 		{
-			Stage();
+			PlayRun.Stage();
 			Vector3 at = Hero.transform.position;
 			PlayRun.Do("hold 1100 360 0", "wait 1");
 			Assert.Equal(90f, Hero.transform.eulerAngles.y, 0);
@@ -157,7 +147,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Touch_OnAHudButton_ChargesNothing()
 		{
-			Stage();
+			PlayRun.Stage();
 			Vector3 at = Hero.transform.position;
 			PlayRun.Do("hold 1230 670 1", "wait 2");
 			Assert.True(Vector3.Distance(at, Hero.transform.position) < 0.01f);
@@ -168,7 +158,7 @@ namespace GameTests.Play
 		[Fact]
 		public void AutoAttack_TurnsToTheNearestEnemy_TheHammerHitsIt()
 		{
-			Stage();
+			PlayRun.Stage();
 			Group(Hero.transform.position + new Vector3(6f, 0f, 0f), "sk_archer_lv1", 1);
 			Assert.True(Within(2f, () => PlayRun.Saw("sk_archer_lv1(Clone) (GameObject)")));
 			PlayRun.Do("wait 0.1");
@@ -181,7 +171,7 @@ namespace GameTests.Play
 		[Fact]
 		public void KeyC_ClearsTheSubStage_CampMovesHeroJumpsToTheNextStart_NextSpawnsQueued()
 		{
-			Stage();
+			PlayRun.Stage();
 			PlayRun.Do("key C");
 			Assert.Equal("StageClear", Find("SystemMessage").GetComponent<UILabel>().text);
 			Vector3 next = Find("start_position_2").transform.position;
@@ -197,7 +187,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Pause_StopsTimeResumeGoesOn_QuitEndsTheStage_LobbyButtonLeaves()
 		{
-			Stage();
+			PlayRun.Stage();
 			PlayRun.Do("tap PauseButton");
 			Assert.Equal(0f, Time.timeScale);
 			Assert.NotNull(Find("PausePanel"));
@@ -215,7 +205,7 @@ namespace GameTests.Play
 		[Fact]
 		public void RecordingButtons_Hidden_RecordingOff()
 		{
-			Stage();
+			PlayRun.Stage();
 			foreach (string b in new[] { "RecordOnButton", "RecordOffButton", "ReplayButton", "ShowButton" }) Assert.Null(Find(b));
 			Assert.True(PlayRun.Saw("### Sorry. Everyplay is not supported."));
 			Assert.False(global::Game.GetInstance().IsRecording());
@@ -224,7 +214,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Skills_PoisonPullFreeze_FromTheirButtons_OnEnemiesAround_ThenCoolDown()
 		{
-			Stage(1, 1, Equip(skill_upgrade.rowIds.poison, skill_upgrade.rowIds.pull_enemy, skill_upgrade.rowIds.freeze));
+			PlayRun.Stage(1, 1, Equip(skill_upgrade.rowIds.poison, skill_upgrade.rowIds.pull_enemy, skill_upgrade.rowIds.freeze));
 			Group(Hero.transform.position + new Vector3(0f, 0f, 6f), "sk_warrior_lv2", 3);
 			PlayRun.Do("wait 1");
 			List<EnemyBase> near = Enemies(Hero.transform.position, 10f);
@@ -246,7 +236,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Skills_BuildWheelWindJumpFall_FromTheirButtons()
 		{
-			Stage(1, 1, Equip(skill_upgrade.rowIds.build_object, skill_upgrade.rowIds.wheel_wind, skill_upgrade.rowIds.jump_fall));
+			PlayRun.Stage(1, 1, Equip(skill_upgrade.rowIds.build_object, skill_upgrade.rowIds.wheel_wind, skill_upgrade.rowIds.jump_fall));
 			PlayRun.Do("tap SkillButton0", "wait 1");
 			BaseConstruction block = Find("ObstacleBlock(Clone)").GetComponent<BaseConstruction>();
 			Assert.Equal(50, block.maxHp);
@@ -269,7 +259,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Fever_At100Points_FastChargeBigLandings_MusicAndSprites_ThenBack()
 		{
-			Stage();
+			PlayRun.Stage();
 			Vector3 target = new Vector3(0f, 0f, 15f);
 			Group(target, "sk_warrior_lv2", 25);
 			PlayRun.Do("wait 1", "hold " + Aim(target) + " 3", "wait 2");
@@ -295,7 +285,7 @@ namespace GameTests.Play
 		[Fact]
 		public void HeroHurt_HpBarFalls_WarningBelow30_DeathIsGameOver()
 		{
-			Stage();
+			PlayRun.Stage();
 			PlayRun.Do("hold " + Aim(new Vector3(-35f, 0f, 0f)) + " 3", "wait 2");
 			Group(Hero.transform.position + new Vector3(0f, 0f, 8f), "damon_lv1", 10);
 			Assert.True(Within(5f, () => Value("HpGauge") < 1f));
@@ -311,7 +301,7 @@ namespace GameTests.Play
 		[Fact]
 		public void HeroHurt_NotInTheFirstSecondsNorWhileJumping()
 		{
-			Stage();
+			PlayRun.Stage();
 			PlayRun.Do("wait 0.5");
 			Hero.Damage(10);
 			Assert.Equal(1f, Value("HpGauge"));

@@ -33,6 +33,17 @@ namespace GameTests.Play
 			Engine.Run(1.5f);
 		}
 
+		// The title reached, then the stage chosen and loaded as the stage select's start does.
+		public static void Stage(int stage = 1, int sub = 1, Action before = null)
+		{
+			Start();
+			Until("Title");
+			if (before != null) before();
+			MonoSingleton<GlobalDataManager>.instance.SetStage(stage, sub);
+			MonoSingleton<LoadAsyncLevel>.instance.Load("GameScene");
+			Until("GameScene");
+		}
+
 		public static bool Saw(string text) { return Lines.Any(l => l.Contains(text)); }
 
 		public static string Screen()
