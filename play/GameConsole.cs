@@ -34,7 +34,7 @@ public static class GameConsole
 			case "key": KeyCode k = KeyCode.C; ok = w.Length > 1 && Enum.TryParse(w[1], true, out k); if (ok) Input.PressKey(k); break;
 			case "hold": ok = w.Length > 3; if (ok) Hold(new Vector2(Num(w[1]), Num(w[2])), Num(w[3])); break;
 			case "wait": ok = w.Length > 1; if (ok) Engine.Run(Num(w[1])); break;
-			case "screen": Engine.Log("scene: " + Application.loadedLevelName); foreach (string s in UICamera.DescribeScreen()) Engine.Log("  " + s); break;
+			case "screen": Engine.Log("scene: " + Application.loadedLevelName); foreach (string s in UICamera.DescribeScreen().Concat(Engine.DescribeWorld())) Engine.Log("  " + s); break;
 			case "quit": Engine.Quit(); return;
 			default: ok = false; break;
 		}

@@ -22,6 +22,7 @@ public static partial class Scenes
 		coin.AddComponent<Rigidbody>();
 		coin.AddComponent<SphereCollider>().radius = 0.3f;
 		coin.AddComponent<BaseDropItem>();
+		coin.AddComponent<MeshRenderer>();
 		Kit.Go("DropManager").AddComponent<DropManager>().coinPrefab = coin;
 
 		// A tower by the upper gate: it lobs arrows at the hero when he comes within 40.
@@ -74,6 +75,7 @@ public static partial class Scenes
 		SphereCollider c = go.AddComponent<SphereCollider>();
 		c.radius = 0.25f;
 		c.isTrigger = magic;
+		go.AddComponent<MeshRenderer>();
 		if (magic) go.AddComponent<MagicBall>();
 		else { go.AddComponent<Rigidbody>(); go.AddComponent<Missile>(); }
 		return go;

@@ -95,6 +95,7 @@ public static partial class Scenes
 		BoxCollider campBox = campGo.AddComponent<BoxCollider>();
 		campBox.center = new Vector3(0f, 3f, 0f);
 		campBox.size = new Vector3(6f, 6f, 6f);
+		campGo.AddComponent<MeshRenderer>();
 		BaseCamp camp = campGo.AddComponent<BaseCamp>();
 		camp.hpGuageBar = campHp;
 		camp.himeAnimation = Kit.Go("CH_hime", campGo).AddComponent<Animation>();
@@ -216,6 +217,7 @@ public static partial class Scenes
 		box.center = new Vector3(0f, 0f, 2f);
 		box.size = new Vector3(4f, 4f, 4f);
 		block.AddComponent<Rigidbody>();
+		block.AddComponent<MeshRenderer>();
 		block.AddComponent<BaseConstruction>();
 		return p;
 	}
@@ -279,6 +281,7 @@ public static partial class Scenes
 		c.center = new Vector3(0f, height * 0.5f, 0f);
 		c.size = new Vector3(4f, height, 4f);
 		g.AddComponent<BaseConstruction>();
+		g.AddComponent<MeshRenderer>();
 		return g;
 	}
 

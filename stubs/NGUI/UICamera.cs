@@ -88,15 +88,9 @@ public class UICamera : MonoBehaviour
 		shown.RemoveAll(m => m == null);
 		List<string> lines = new List<string>();
 		foreach (MonoBehaviour m in shown)
-			if (m.enabled && m.gameObject.activeInHierarchy) lines.Add(Path(m.transform) + "  " + m.GetType().Name + Details(m));
+			if (m.enabled && m.gameObject.activeInHierarchy) lines.Add(Engine.PathOf(m.transform) + "  " + m.GetType().Name + Details(m));
 		lines.Sort(string.CompareOrdinal);
 		return lines;
-	}
-	static string Path(Transform t)
-	{
-		string s = t.name;
-		for (t = t.parent; t != null; t = t.parent) s = t.name + "/" + s;
-		return s;
 	}
 	static string F(float f) { return f.ToString("0.00", CultureInfo.InvariantCulture); }
 	static string Details(MonoBehaviour m)

@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -111,6 +112,40 @@ namespace UnityEngine
 		{
 			foreach (var b in behaviours.ToArray()) if (b.awoken && !b.destroyed && b.gameObject.Running) Send(b, "OnApplicationPause", true, paused);
 			if (paused) PlayerPrefs.Save();
+		}
+
+		// What the cameras show of the world: each active, enabled renderer on a layer a camera draws and inside its view,
+		// by path, at the screen point where it appears (where a touch aims at it), its colour where not white, and for the
+		// hero (tag Player) the way he faces on the screen in degrees (0 up, 90 right).
+		public static IEnumerable<string> DescribeWorld()
+		{
+			var lines = new List<string>();
+			foreach (var c in Camera.allCameras)
+				foreach (var r in All<Renderer>())
+				{
+					var p = c.WorldToScreenPoint(r.transform.position);
+					if (!r.enabled || (c.cullingMask & 1 << r.gameObject.layer) == 0 || p.z <= 0 || p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height) continue;
+					var s = PathOf(r.transform) + "  " + r.GetType().Name + " at " + (int)p.x + " " + (int)p.y;
+					var col = r.material.color;
+					if (col.r != 1 || col.g != 1 || col.b != 1) s += string.Format(CultureInfo.InvariantCulture, " color={0:0.00},{1:0.00},{2:0.00}", col.r, col.g, col.b);
+					var hero = r.transform;
+					while (hero != null && !hero.CompareTag("Player")) hero = hero.parent;
+					if (hero != null)
+					{
+						var f = c.WorldToScreenPoint(hero.position + hero.forward) - c.WorldToScreenPoint(hero.position);
+						s += " facing " + (int)Math.Round(Mathf.Repeat(Mathf.Atan2(f.x, f.y) * Mathf.Rad2Deg, 360)) % 360;
+					}
+					lines.Add(s);
+				}
+			lines.Sort(string.CompareOrdinal);
+			return lines;
+		}
+
+		internal static string PathOf(Transform t)
+		{
+			string s = t.name;
+			for (t = t.parent; t != null; t = t.parent) s = t.name + "/" + s;
+			return s;
 		}
 
 		// Components of type T on live objects (active, not destroyed, not prefab assets), for the other engine parts.
