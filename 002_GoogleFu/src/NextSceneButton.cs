@@ -1,11 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Loads sceneName through LoadAsyncLevel when clicked; one click only, and SetClick(true) locks it.
+/// Loads sceneName through LoadAsyncLevel when clicked (through the full-screen ad scene when
+/// showInterstitialAds is set); one click only, and SetClick(true) locks it.
 /// </summary>
 public class NextSceneButton : MonoBehaviour {
 
 	public string sceneName;
+	public bool showInterstitialAds;
 
 	bool bClick = false;
 
@@ -20,6 +22,6 @@ public class NextSceneButton : MonoBehaviour {
 			return;
 
 		bClick = true;
-		MonoSingleton<LoadAsyncLevel>.instance.Load(sceneName);
+		MonoSingleton<LoadAsyncLevel>.instance.Load(sceneName, showInterstitialAds);
 	}
 }

@@ -78,9 +78,8 @@ namespace GameTests.Play
 		[Fact]
 		public void InterstitialShowsAdThenLoadsNextScene()
 		{
-			PlayRun.Start();
-			PlayRun.Until("Title");
-			LoadAsyncLevel.instance.Load("StageSelectScene", true);
+			PlayRun.Stage();
+			PlayRun.Do("tap PauseButton", "tap QuitButton", "tap GameOverLobbyButton");
 			PlayRun.Until("LoadInterstitial");
 			Assert.True(PlayRun.Saw("[device] ads: full-screen ad shown and closed"));
 			Assert.False(Native.IsFullScreenAds());
