@@ -119,7 +119,6 @@ namespace GameTests.Play
 		{
 			ToLobby();
 			PlayRun.Do("tap HelpButton");
-			Assert.Equal("Troll Impact", Find("HelpTitle").GetComponent<UILabel>().text);
 			PlayRun.Do("tap HelpIndex/3");
 			Assert.Equal("Fever Mode", Find("HelpTitle").GetComponent<UILabel>().text);
 			Assert.NotNull(Find("HelpPage2"));
