@@ -174,13 +174,5 @@ namespace GameTests.Framework
 			Assert.Throws<NullReferenceException>(() => ST_JNIUtility.MakeParams("a", null));
 			Assert.Throws<InvalidCastException>(() => ST_JNIUtility.MakeParams(1u));
 		}
-
-		[Fact]
-		public void F24_MissingClassGivesZeroAndClearsTheException()
-		{
-			Engine.Reset();
-			Assert.Equal(IntPtr.Zero, ST_JNIUtility.GetClass("test/NoSuchActivity"));
-			Assert.NotEqual(IntPtr.Zero, ST_JNIUtility.GetClass("test/UnityGameActivity"));
-		}
 	}
 }

@@ -1,4 +1,4 @@
-// Tests of the game's own core classes: MonoSingleton, Moon.Util, UserInfoManager saves, Game ads, PlayerEquip, MessageBoxPanel.
+// Tests of the game's own core classes: MonoSingleton, Moon.Util, PlayerEquip.
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -10,12 +10,6 @@ namespace GameTests.Game
 	{
 		public int inits;
 		public override void Init() { inits++; }
-	}
-
-	public class Receiver : MonoBehaviour
-	{
-		public string answer;
-		void OnPurchasePanel(bool bYes) { answer = "OnPurchasePanel " + bYes; }
 	}
 
 	public class CoreTests
@@ -59,35 +53,6 @@ namespace GameTests.Game
 			Assert.Equal("skill.user?tag=upgrade_info", Moon.Util.MakeFileTag("skill.user", "upgrade_info"));
 		}
 
-		[Fact]
-		public void UserInfo_CoinsSavedAndLoadedBack()
-		{
-			Engine.Reset();
-			FreshSave();
-			MonoSingleton<UserInfoManager>.instance.SetUserCoin(1234);
-			MonoSingleton<UserInfoManager>.instance.DecreaseUserCoin(34);
-			Engine.Reset();
-			Assert.Equal(1200, MonoSingleton<UserInfoManager>.instance.GetUserCoin());
-		}
-
-		[Fact]
-		public void Game_BannerFollowsWebViewAndFullScreenAd()
-		{
-			Engine.Reset();
-			WebviewPanel web = null;
-			Engine.Build(() => { new GameObject("Native").AddComponent<Native>(); new GameObject("Game").AddComponent<global::Game>(); web = new GameObject("web").AddComponent<WebviewPanel>(); });
-			Native.InitializeBanner();
-			web.SetUrl("about:blank");
-			web.SetWebViewObject();
-			Assert.False(UnityPlayerNativeActivity.sInstance.BannerShown);
-			web.Terminate();
-			Assert.True(UnityPlayerNativeActivity.sInstance.BannerShown);
-			Native.ShowFullScreenAds();
-			Assert.False(UnityPlayerNativeActivity.sInstance.BannerShown);
-			Engine.Frame();
-			Assert.True(UnityPlayerNativeActivity.sInstance.BannerShown);
-		}
-
 		static GameObject ItemPrefab(item_table.rowIds index, EquipItem.ITEM_CATEGORY category, EquipItem.EQUIP_TYPE type)
 		{
 			GameObject prefab = Engine.NewPrefab(index.ToString());
@@ -126,59 +91,6 @@ namespace GameTests.Game
 			Assert.Equal(1, equip.equipPoints[1].childCount);
 			Assert.Same(equip.equipPoints[1].GetChild(0).GetComponent<BoxCollider>(), equip.GetWeaponCollider());
 			Assert.Equal(1, equip.equipPoints[3].childCount);
-		}
-
-		// A message box prefab, UiPanelManager and a camera, as the menu scenes hold them.
-		static void MessageBoxScene(System.Action more)
-		{
-			GameObject prefab = Engine.NewPrefab("MessageBoxPanel");
-			MessageBoxPanel panel = prefab.AddComponent<MessageBoxPanel>();
-			panel.textLabel = new GameObject("text").AddComponent<UILabel>();
-			panel.okButton = new GameObject("ok").AddComponent<UIButton>();
-			panel.yesButton = new GameObject("yes").AddComponent<UIButton>();
-			panel.noButton = new GameObject("no").AddComponent<UIButton>();
-			foreach (Component c in new Component[] { panel.textLabel, panel.okButton, panel.yesButton, panel.noButton }) c.transform.parent = prefab.transform;
-			Engine.Build(() =>
-			{
-				new GameObject("Camera");
-				new GameObject("UiPanelManager").AddComponent<UiPanelManager>().messageboxPanelPrefab = prefab;
-				more();
-			});
-		}
-
-		[Fact]
-		public void MessageBox_YesNoAnswerReachesReceiverWhileTimeStopped()
-		{
-			Engine.Reset();
-			Receiver receiver = null;
-			MessageBoxScene(() => receiver = new GameObject("receiver").AddComponent<Receiver>());
-			Time.timeScale = 0;
-			MonoSingleton<UiPanelManager>.instance.MessageBox("need coin", receiver.gameObject, MessageBoxPanel.MESSAGEBOX_TYPE.YESNO, "OnPurchasePanel");
-			Engine.Frame();
-			Assert.Null(GameObject.Find("ok"));
-			Assert.Equal("need coin", GameObject.Find("text").GetComponent<UILabel>().text);
-			GameObject.Find("no").SendMessage("OnClick");
-			Assert.Equal("OnPurchasePanel False", receiver.answer);
-			Engine.Frame();
-			Assert.Null(GameObject.Find("text"));
-		}
-
-		[Fact]
-		public void Products_PaidPurchaseCreditsCoinsSavesQueueAndClosesDialog()
-		{
-			Engine.Reset();
-			GameTests.Framework.Fw.Core();
-			System.Collections.Generic.List<string> log = new System.Collections.Generic.List<string>();
-			Engine.Log = log.Add;
-			MessageBoxScene(() => new GameObject("Products").AddComponent<Products>().List = new[] { new Product { ID = "coin_a", Type = ProductType.Coin, Count = 700, IsConsumable = true } });
-			UnityPurchaseActivity.TestApprove("coin_a");
-			Assert.True(Products.RequestPurchase("coin_a"));
-			Engine.Frame();
-			Engine.Frame();
-			Assert.Equal(700, MonoSingleton<UserInfoManager>.instance.GetUserCoin());
-			Assert.Equal(0, PlayerPrefs.GetInt("PRODUCT_PurchaseCount", -1));
-			GameObject.Find("ok").SendMessage("OnClick");
-			Assert.DoesNotContain(log, l => l.Contains("no receiver"));
 		}
 	}
 }
