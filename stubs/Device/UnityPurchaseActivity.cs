@@ -12,6 +12,7 @@ public class UnityPurchaseActivity
 
 	// Host/test only: the next purchase of this product is paid.
 	public static void TestApprove(string productId) { approved.Add(productId); Debug.Log("[device] billing: test approves " + productId); }
+	internal static void ResetState() { approved.Clear(); }
 
 	public void SetPayload(int payload) { Debug.Log("[device] billing: payload " + payload); }
 	public bool CheckBillingSupported_InApp() { Debug.Log("[device] billing: supported"); return true; }

@@ -34,7 +34,7 @@ namespace UnityEngine
 			objects.Clear(); behaviours.Clear(); coroutines.Clear(); invokes.Clear(); doomed.Clear(); posts.Clear(); pending.Clear();
 			building = 0; fixedAcc = 0; inFixed = false; QuitRequested = false; FrameDelta = 1f / 30;
 			Application.ResetState(); Resources.ResetState(); PlayerPrefs.ResetState(); Time.ResetState();
-			Input.ResetState(); Physics.ResetState(); Random.seed = 1;
+			Input.ResetState(); Physics.ResetState(); UnityPurchaseActivity.ResetState(); Random.seed = 1;
 		}
 
 		public static void Frame()
