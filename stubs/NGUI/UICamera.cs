@@ -36,12 +36,6 @@ public class UICamera : MonoBehaviour
 		Send(go, "OnClick", null);
 		return true;
 	}
-	public static bool Press(GameObject go, bool pressed)
-	{
-		if (!Reachable(go)) return false;
-		Send(go, "OnPress", pressed);
-		return true;
-	}
 	// Drags item onto surface: a drag-drop item is dropped there; other items under a scroll view scroll it by the
 	// distance between the two and the centring child (if any) recentres.
 	public static bool Drag(GameObject item, GameObject surface)

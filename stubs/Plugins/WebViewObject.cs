@@ -6,9 +6,8 @@ public class WebViewObject : MonoBehaviour
 {
 	public string url;
 	public bool visible;
-	Action<string> callback;
 
-	public void Init(Action<string> cb) { callback = cb; Debug.Log("WebView: init"); }
+	public void Init(Action<string> cb) { Debug.Log("WebView: init"); }
 	public void LoadURL(string url) { this.url = url; Debug.Log("WebView: load " + url); }
 	public void SetMargins(int left, int top, int right, int bottom) { Debug.Log("WebView: margins " + left + "," + top + "," + right + "," + bottom); }
 	public void SetVisibility(bool v) { visible = v; Debug.Log("WebView: " + (v ? "showing " + url : "hidden")); }

@@ -84,16 +84,12 @@ namespace UnityEngine
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 
 		public void SendMessage(string methodName) { Engine.SendMessage(this, methodName, false, null, SendMessageOptions.RequireReceiver, false); }
 		public void SendMessage(string methodName, SendMessageOptions options) { Engine.SendMessage(this, methodName, false, null, options, false); }
 		public void SendMessage(string methodName, object value) { Engine.SendMessage(this, methodName, true, value, SendMessageOptions.RequireReceiver, false); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.SendMessage(this, methodName, true, value, options, false); }
-		public void BroadcastMessage(string methodName) { Engine.SendMessage(this, methodName, false, null, SendMessageOptions.RequireReceiver, true); }
 		public void BroadcastMessage(string methodName, SendMessageOptions options) { Engine.SendMessage(this, methodName, false, null, options, true); }
-		public void BroadcastMessage(string methodName, object value) { Engine.SendMessage(this, methodName, true, value, SendMessageOptions.RequireReceiver, true); }
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) { Engine.SendMessage(this, methodName, true, value, options, true); }
 
 		// By name among active objects; "a/b" finds child b of an object named a.
 		public static GameObject Find(string name)

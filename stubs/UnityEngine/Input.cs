@@ -58,7 +58,6 @@ namespace UnityEngine
 		}
 
 		public static void PressKey(KeyCode key) { keysUp.Add(key); }
-		public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
 
 		internal static void EndFrame()
 		{

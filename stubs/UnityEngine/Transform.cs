@@ -37,7 +37,6 @@ namespace UnityEngine
 		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformPoint(Vector3 position) { return this.position + rotation * Vector3.Scale(lossyScale, position); }
-		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 
 		public Vector3 InverseTransformPoint(Vector3 position)
 		{
