@@ -15,7 +15,6 @@ public class ContinuePanel : MonoBehaviour {
 	}
 
 	public void ShowPanel() {
-		MonoSingleton<GameManager>.instance.Pause();
 		priceLabel.text = string.Format("{0:N0}", continuePrice);
 		coinLabel.text = string.Format("{0:N0}", MonoSingleton<UserInfoManager>.instance.GetUserCoin());
 		gameObject.SetActive(true);
