@@ -1,6 +1,9 @@
 using UnityEngine;
 
-// A breakable construction (a spawn gate's Portal, a built block): the hero's landings take its HP, at 0 it explodes.
+/// <summary>
+/// A breakable construction (a spawn gate's Portal, a built block): the hero's landings take its
+/// HP, at 0 it explodes.
+/// </summary>
 public class BaseConstruction : MonoBehaviour {
 	public int maxHp = 200;
 

@@ -1,6 +1,9 @@
 using UnityEngine;
 
-// Something dropped on the field (a coin, a field item): pops up when created and goes away after lifeTime.
+/// <summary>
+/// Something dropped on the field (a coin, a field item): pops up when created and goes away after
+/// lifeTime.
+/// </summary>
 public class BaseDropItem : MonoBehaviour {
 	public float lifeTime = 2.0f;
 	public float popPower = 8.0f;

@@ -1,6 +1,9 @@
 using UnityEngine;
 
-// Offered at game over: continue pays continuePrice and revives the base camp and the hero, give up ends the run.
+/// <summary>
+/// Offered at game over: continue pays continuePrice and revives the base camp and the hero, give
+/// up ends the run.
+/// </summary>
 public class ContinuePanel : MonoBehaviour {
 	public int continuePrice = 500;
 

@@ -1,6 +1,9 @@
 using UnityEngine;
 
-// A UI element placed over a world object (an HP bar): put under the UI panel, it follows its target while flag is on.
+/// <summary>
+/// A UI element placed over a world object (an HP bar): put under the UI panel, it follows its
+/// target while flag is on.
+/// </summary>
 public class FloatingElement : MonoBehaviour {
 	public Vector3 worldOffset = Vector3.up * 2.0f;
 

@@ -1,6 +1,9 @@
 using UnityEngine;
 
-// A short text (e.g. "Critical") shown over a world point: it rises and fades, then turns itself off for the pool.
+/// <summary>
+/// A short text (e.g. "Critical") shown over a world point: it rises and fades, then turns itself
+/// off for the pool.
+/// </summary>
 public class FlowText : FloatingElement {
 	public float lifeTime = 1.0f;
 	public float riseHeight = 0.1f;

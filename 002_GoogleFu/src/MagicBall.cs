@@ -1,6 +1,9 @@
 using UnityEngine;
 
-// The ranged enemy's magic ball: flies straight along direction and damages the hero or the base camp it hits.
+/// <summary>
+/// The ranged enemy's magic ball: flies straight along direction and damages the hero or the base
+/// camp it hits.
+/// </summary>
 public class MagicBall : MonoBehaviour
 {
 	public int damage = 20;

@@ -1,6 +1,9 @@
 using UnityEngine;
 
-// A field item the hero picks up; the types follow the field_item rows of other_setting, whose VALUEINT1 is the seconds or HP.
+/// <summary>
+/// A field item the hero picks up; the types follow the field_item rows of other_setting, whose
+/// VALUEINT1 is the seconds or HP.
+/// </summary>
 public class MagicItem : BaseDropItem {
 	public enum MAGIC_ITEM_TYPE {
 		FREEZE,

@@ -1,6 +1,9 @@
 using UnityEngine;
 
-// Stage result: saves the rank, credits the run's coins and the mission reward, then leads to the next stage or the lobby.
+/// <summary>
+/// Stage result: saves the rank, credits the run's coins and the mission reward, then leads to the
+/// next stage or the lobby.
+/// </summary>
 public class ResultPanel : MonoBehaviour {
 	const int STAGE_COUNT = 10;
 	const int SUBSTAGE_MAX = 3;
