@@ -1,4 +1,4 @@
-// Small working replacement for NGUI: UICamera, the event camera, with the host's touch calls (tap, press, drag, slider) and the screen listing.
+// Small working replacement for NGUI: UICamera, the event camera, with the host's touch calls (tap, drag, slider) and the screen listing.
 using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;

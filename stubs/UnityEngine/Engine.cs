@@ -124,7 +124,7 @@ namespace UnityEngine
 				foreach (var r in All<Renderer>())
 				{
 					var p = c.WorldToScreenPoint(r.transform.position);
-					if (!r.enabled || (c.cullingMask & 1 << r.gameObject.layer) == 0 || p.z <= 0 || p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height) continue;
+					if (!r.enabled || (c.cullingMask & 1 << r.gameObject.layer) == 0 || !c.orthographic && p.z <= 0 || p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height) continue;
 					var s = PathOf(r.transform) + "  " + r.GetType().Name + " at " + (int)p.x + " " + (int)p.y;
 					var col = r.material.color;
 					if (col.r != 1 || col.g != 1 || col.b != 1) s += string.Format(CultureInfo.InvariantCulture, " color={0:0.00},{1:0.00},{2:0.00}", col.r, col.g, col.b);
