@@ -59,7 +59,9 @@ public static partial class Scenes
 		foreach (UIButton b in new[] { resume, quit }) b.onClick.Add(new EventDelegate(delegate { pause.SetActive(false); }));
 		pause.SetActive(false);
 		GameObject over = game.gameoverPanel = Kit.Sprite(hud, "GameOverPanel", "game_over").gameObject;
-		NextSceneButton overLobby = GameSceneButton(over, "GameOverLobbyButton", "lobby", 0f, -150f).gameObject.AddComponent<NextSceneButton>(); overLobby.sceneName = "Lobby"; overLobby.showInterstitialAds = true;
+		NextSceneButton overLobby = GameSceneButton(over, "GameOverLobbyButton", "lobby", 0f, -150f).gameObject.AddComponent<NextSceneButton>();
+		overLobby.sceneName = "Lobby";
+		overLobby.showInterstitialAds = true; // the way back to the lobby goes through the full-screen ad scene
 		over.SetActive(false);
 
 		ContinuePanel cont = game.continuePanel = Kit.Sprite(hud, "ContinuePanel", "popup_bg").gameObject.AddComponent<ContinuePanel>();
