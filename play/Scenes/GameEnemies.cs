@@ -31,6 +31,7 @@ public static partial class Scenes
 		BoxCollider box = tower.AddComponent<BoxCollider>();
 		box.center = new Vector3(0, 3, 0);
 		box.size = new Vector3(3, 6, 3);
+		tower.AddComponent<MeshRenderer>();
 		Tower t = tower.AddComponent<Tower>();
 		t.projectile = missile.GetComponent<Rigidbody>();
 		t.spawnTarget = Kit.Go("Muzzle", tower).transform;

@@ -155,6 +155,7 @@ namespace GameTests.Play
 			PlayRun.Do("wait 4");
 			Assert.True(PlayRun.Saw("shoot fire"));
 			Assert.True(Game.player.GetHp() < 30);
+			Assert.Contains("Tower  MeshRenderer at", Screen());
 		}
 
 		static int Coins() { return Find("DropManager").GetComponentsInChildren<BaseDropItem>().Count(c => c.gameObject.activeSelf); }
