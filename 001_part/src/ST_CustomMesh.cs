@@ -236,8 +236,9 @@ public class ST_CustomMesh : MonoBehaviour
 			mVertices[i * 2 + 1].UV = Vector2.up * 1f + Vector2.right * ((float)i / (float)Circle.DivideCount);
 		}
 
-		// メッシュ生成
-		mMesh = gameObject.AddComponent<ST_CustomPrimitiveMesh>();
+		// メッシュ生成 (a second Create reuses the mesh component, which sizes itself again below)
+		if(mMesh == null)
+			mMesh = gameObject.AddComponent<ST_CustomPrimitiveMesh>();
 		// Initialize ignores counts below 3, so DivideCount must be at least 1.
 		mMesh.Initialize(sVerticesCount, ST_CustomPrimitiveMesh.IndexMode.STRIP);
 	}

@@ -137,7 +137,7 @@ public class ST_FlickRotation : MonoBehaviour
 	/// </summary>
 	private void InitializeSamples()
 	{
-		for(int i = 0; i < SamplingFrame; ++i)
+		for(int i = 0; i < mSamples.Length; ++i)
 		{
 			mSamples[i] = Vector2.zero;
 		}

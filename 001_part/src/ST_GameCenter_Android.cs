@@ -157,6 +157,11 @@ public class ST_GameCenter_Android : MonoBehaviour, ST_IGameCenter
     {
         ST_Debug.LogDebug("### ST_GameCenter_Android.Terminate called.");
         mIsInitialize = false;
+        // The global reference taken in Initialize is released, so the activity is not pinned.
+        if (mReference_Activity != IntPtr.Zero)
+        {
+            AndroidJNI.DeleteGlobalRef(mReference_Activity);
+        }
         mReference_Activity = IntPtr.Zero;
         mFunction_IsSignedIn = IntPtr.Zero;
         mFunction_BeginUserInitiatedSignIn = IntPtr.Zero;

@@ -14,8 +14,9 @@ public class ST_GameStrings : ST_XMLSingleton<ST_GameStrings>
 
     public string GetString(string iID, params object[] iParams)
     {
-        // An unknown ID passes null to string.Format, which throws.
-        return string.Format(GetString(iID), iParams);
+        // An unknown ID gives null, as the overload without parameters does.
+        string lFormat = GetString(iID);
+        return (lFormat != null) ? string.Format(lFormat, iParams) : null;
     }
 
     public ST_GameString[] GetGameStrings()

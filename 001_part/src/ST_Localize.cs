@@ -162,6 +162,7 @@ public class ST_LocalizeString
 	/// </summary>
 	public static implicit operator string ( ST_LocalizeString iValue )
 	{
-		return	iValue.Get();
+		// A missing string (null) converts to null.
+		return	( iValue != null ) ? iValue.Get() : null;
 	}
 }

@@ -113,7 +113,8 @@ public class ST_ObjectLinker : UnityEngine.MonoBehaviour
 	/// </summary>
 	private void	Awake ( )
 	{
-		if(CreateOnAwake)
+		// A one-shot on the same object creates the linked object itself, so it is not made twice.
+		if(CreateOnAwake && GetComponent<ST_OneShot>() == null)
 		{
 			Create();
 		}

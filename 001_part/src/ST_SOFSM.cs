@@ -113,11 +113,11 @@ public class ST_SOFSM<T_ID,T_TYPE> : ScriptableObject
 	//============================================================.
 	public void Terminate()
 	{
-		// Terminate only clears each state's references; it does not destroy the ScriptableObject
-		// instances.
+		// Each state's references are cleared and its hidden ScriptableObject instance destroyed.
 		foreach( State lState in mStateMap.Values )
 		{
 			lState.Terminate();
+			Destroy( lState );
 		}
 		mStateMap.Clear();
 
@@ -160,7 +160,9 @@ public class ST_SOFSM<T_ID,T_TYPE> : ScriptableObject
 
 		// 作成済みのものと入れ替える.
 		T_STATE	lState = CreateState<T_STATE>( iStateID, this );
-		// The replaced state is neither terminated nor destroyed.
+		// The replaced state is destroyed at the end of the frame; it is not terminated, so a
+		// current one can still run its Exit at the next Update.
+		Destroy( mStateMap[ iStateID ] );
 		mStateMap[ iStateID ] = (State)lState;
 
 		// 現在動作中のステートを入れ替えるなら、遷移リクエストを変更する.

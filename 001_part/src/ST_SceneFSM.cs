@@ -79,7 +79,8 @@ public class ST_SceneFSM : MonoBehaviour
 	public void SwapScene<T_TYPE>( string iSceneID, Transform iSceneRoot )
 		where T_TYPE : ST_Scene
 	{
-		if( GetScene( iSceneID ) == null )
+		ST_Scene	lOldScene = GetScene( iSceneID );
+		if( lOldScene == null )
 		{
 			AddScene<T_TYPE>( iSceneID, iSceneRoot );
 			return;
@@ -87,8 +88,8 @@ public class ST_SceneFSM : MonoBehaviour
 
 		// 作成済みのものと入れ替える.
 		ST_Scene	lScene = (ST_Scene)iSceneRoot.gameObject.AddComponent<T_TYPE>();
-		// Both the old and the new component stay in the hierarchy with the same ID; only the
-		// request switches to the new one.
+		// The old component is terminated (its ID cleared, so GetScene finds only the new one) and
+		// destroyed.
 		lScene.Initialize( iSceneID, this );
 
 		// 現在動作中のシーンを入れ替えるなら、遷移リクエストを変更する.
@@ -96,6 +97,8 @@ public class ST_SceneFSM : MonoBehaviour
 		{
 			mRequestScene = lScene;
 		}
+		lOldScene.Terminate();
+		Destroy( lOldScene );
 	}
 
 	//============================================================.
@@ -124,9 +127,12 @@ public class ST_SceneFSM : MonoBehaviour
 		if( mCurrentScene != null && !iIsForce && iSceneID == mCurrentScene.GetID() )
 			return false;
 
-		// An unknown ID stores null, and the next UpdateScene then exits the current scene and
-		// leaves none running.
-		mRequestScene = GetScene( iSceneID );
+		// An unknown ID is refused, so the current scene keeps running.
+		ST_Scene	lScene = GetScene( iSceneID );
+		if( lScene == null )
+			return false;
+
+		mRequestScene = lScene;
 		mIsForceChangeScene = iIsForce;
 
 		return true;

@@ -210,13 +210,21 @@ public class ST_Sound : MonoBehaviour
 		mIsChangeVolume		= true;
 		mIsStop				= iIsStop;
 
-		// A zero duration applies the target at once and leaves no fade for Update to run.
+		// A zero duration applies the target at once (and a stop stops at once), leaving no fade for
+		// Update to run.
 		if( mVolumeToSeconds == 0.0f )
 		{
 			mVolumeFrom			= mVolumeTo;
 			mIsChangeVolume		= false;
 
 			UpdateVolume();
+
+			if( mIsStop )
+			{
+				mAudio.Stop();
+
+				mIsStop = false;
+			}
 		}
 	}
 

@@ -316,6 +316,8 @@ public class ST_Time : ST_Singleton<ST_Time>
 	public static string SecondsToStringMS( float iSeconds, int iDecimals )
 	{
 		int kMinutes = 0;
+		// Rounded to the printed decimals first, so 59.96 with 1 decimal carries into "1:0.0".
+		iSeconds = (float)System.Math.Round( iSeconds, iDecimals, System.MidpointRounding.AwayFromZero );
 		SplitSeconds( ref kMinutes, ref iSeconds );
 
 		// Seconds are not zero-padded: 125.5 with 1 decimal gives "2:5.5".
@@ -332,6 +334,7 @@ public class ST_Time : ST_Singleton<ST_Time>
 	public static string SecondsToStringHMS( float iSeconds, int iDecimals )
 	{
 		int kHours = 0, kMinutes = 0;
+		iSeconds = (float)System.Math.Round( iSeconds, iDecimals, System.MidpointRounding.AwayFromZero );
 		SplitSeconds( ref kHours, ref kMinutes, ref iSeconds );
 
 		// Minutes are padded to two digits, seconds are not: 3725.5 with 1 decimal gives

@@ -41,6 +41,7 @@ namespace UnityEngine
 		public static IntPtr GetStaticFieldID(IntPtr clazz, string name, string sig) { return Found(((Type)Get(clazz)).GetField(name, BindingFlags.Public | BindingFlags.Static)); }
 		public static IntPtr GetStaticObjectField(IntPtr clazz, IntPtr fieldID) { return Ref(((FieldInfo)Get(fieldID)).GetValue(null)); }
 		public static IntPtr NewGlobalRef(IntPtr obj) { Get(obj); return obj; }
+		public static void DeleteGlobalRef(IntPtr globalRef) { Get(globalRef); }
 		public static IntPtr GetMethodID(IntPtr clazz, string name, string sig) { return Found(((Type)Get(clazz)).GetMethod(name)); }
 		public static IntPtr NewStringUTF(string bytes) { Check(); return Ref(bytes); }
 		public static void CallVoidMethod(IntPtr obj, IntPtr methodID, jvalue[] args) { Call(obj, methodID, args); }

@@ -143,6 +143,7 @@ namespace GameTests.Framework
 			Assert.Equal("Hello Bob", strings.GetString("GREET", "Bob"));
 			ST_Localize.GetInstance().SetLanguage(ST_Language.JAPANESE);
 			Assert.Equal("Konnichiwa Bob", strings.GetString("GREET", "Bob"));
+			Assert.Null(strings.GetString("BYE", "Bob"));
 		}
 
 		[Fact]

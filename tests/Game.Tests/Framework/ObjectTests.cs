@@ -98,6 +98,16 @@ namespace GameTests.Framework
 			Assert.False(spark == null);
 			Engine.Run(0.5f);
 			Assert.True(spark == null);
+
+			GameObject flare = Engine.NewPrefab("Flare");
+			GameObject burst = null;
+			Engine.Build(() =>
+			{
+				burst = new GameObject("Burst");
+				burst.AddComponent<ST_OneShot>();
+				burst.AddComponent<ST_ObjectLinker>().Object = flare.transform;
+			});
+			Assert.Equal(1, burst.transform.childCount);
 		}
 
 		[Fact]
@@ -153,6 +163,9 @@ namespace GameTests.Framework
 			ST_CustomMesh circle = ST_CustomMesh.CreateCustomMesh(marker);
 			circle.Circle = new ST_CustomMesh.CircleParameter { DivideCount = 4, InnerRadius = 1, OuterRadius = 2 };
 			circle.Create();
+			circle.Create();
+			Assert.Single(circle.gameObject.GetComponents<ST_CustomPrimitiveMesh>());
+			Assert.Single(circle.gameObject.GetComponents<MeshRenderer>());
 			Assert.Equal("Player", circle.tag);
 			Mesh mesh = circle.GetComponent<MeshFilter>().mesh;
 			Assert.Empty(mesh.vertices);

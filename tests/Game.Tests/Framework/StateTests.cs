@@ -36,6 +36,8 @@ namespace GameTests.Framework
 		public override int Interrupt(int iParameter) { Log.Add(GetID() + "." + iParameter); return base.Interrupt(iParameter); }
 	}
 
+	public class OtherScene : LogScene { }
+
 	public class StateTests
 	{
 		static ST_FSM<int, StateOwner> Machine(StateOwner owner)
@@ -114,6 +116,12 @@ namespace GameTests.Framework
 			Assert.Equal("Play", manager.GetFSM().GetCurrentScene());
 			Assert.True(title == null);
 			Assert.Equal(new[] { "Title.1", "Title.2", "Title.3", "Title.Term", "Play.Init", "Play.4", "Play.5", "Play.6" }, LogScene.Log);
+
+			LogScene old = (LogScene)manager.GetFSM().GetScene("Play");
+			manager.GetFSM().SwapScene<OtherScene>("Play", old.transform);
+			Engine.Run(0.2f);
+			Assert.IsType<OtherScene>(manager.GetFSM().GetScene("Play"));
+			Assert.True(old == null);
 		}
 	}
 }

@@ -66,6 +66,11 @@ namespace GameTests.Framework
 			Assert.Equal(0.25f, se.GetComponent<AudioSource>().volume);
 			Engine.Run(1f);
 			Assert.True(se == null);
+			se = sound.PlayGetSound(2);
+			se.Stop();
+			Assert.False(se.GetComponent<AudioSource>().isPlaying);
+			Engine.Frame();
+			Assert.True(se == null);
 			ST_GameData.GetInstance().Save();
 			Engine.Reset();
 			Fw.Core(c =>
@@ -105,6 +110,8 @@ namespace GameTests.Framework
 			Assert.Equal("2.50", ST_Time.SecondsToStringS(2.5f, 2));
 			Assert.Equal("2:5.5", ST_Time.SecondsToStringMS(125.5f, 1));
 			Assert.Equal("1:02:5.5", ST_Time.SecondsToStringHMS(3725.5f, 1));
+			Assert.Equal("1:0.0", ST_Time.SecondsToStringMS(59.96f, 1));
+			Assert.Equal("1:00:0.0", ST_Time.SecondsToStringHMS(3599.96f, 1));
 			int hours = 0, minutes = 0, seconds = 0;
 			ST_Time.SplitSeconds(ref hours, ref minutes, ref seconds, 3725.9f);
 			Assert.Equal((1, 2, 5), (hours, minutes, seconds));
