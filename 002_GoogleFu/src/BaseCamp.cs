@@ -64,6 +64,12 @@ public class BaseCamp : MonoBehaviour
 	{
 		bNodamage = true;
 
+		// An earlier end timer and effect are replaced by this grant's.
+		if(invincbleEffect != null)
+		{
+			Destroy(invincbleEffect);
+		}
+		CancelInvoke("InvokeNodamageReset");
 		invincbleEffect = MonoSingleton<EffectManager>.instance.PlayEffect (EffectManager.EFFECT_INDEX.EFFECT_INVINCIBLE, transform.position + Vector3.up * 10.0f);
 
 		Invoke ("InvokeNodamageReset", _time);

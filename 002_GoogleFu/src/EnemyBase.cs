@@ -447,7 +447,7 @@ public class EnemyBase : MonoBehaviour
         }
 
         // 상태이상에 걸려있을 경우
-        if (currentStatus == STATUS.FREEZE || currentStatus == STATUS.POIZON)
+        if (currentStatus != STATUS.NORMAL)
         {
             currentStatus = STATUS.NORMAL;
 

@@ -674,6 +674,8 @@ public class EnemyManager : MonoSingleton<EnemyManager>
         }
 
         parentPosition = currentSpawnOb.transform.position;
+        // Used once: a group with no warning of its own looks its gate up again.
+        currentSpawnOb = null;
         foreach (GameObject point in spawnPositionList)
         {
 

@@ -132,11 +132,11 @@ public class EnemyToge : EnemyBase
             return;
 
         // 몸체 앞으로 120도 이내 일경우에만 폭팔 데미지를 함.. 그이외의 경우에는 밀려남
-        Vector3 dir = transform.position - explosionPos;
+        Vector3 dir = explosionPos - transform.position;
         dir.y = 0.0f;
 
         Debug.Log(Vector3.Angle(transform.forward, dir.normalized));
-        // The test is between the forward vector and the vector from the blast toward the unit.
+        // The test is between the forward vector and the vector from the unit toward the blast.
         // Under 120 degrees the blast does normal damage. Otherwise "Block" is shown, the unit is
         // only pushed back and turned to face the blast, and it loses no HP and gets no hit
         // cooldown.

@@ -93,7 +93,8 @@ public class ExtraItemPanel : MonoBehaviour
 		MonoSingleton<StageSelectSceneManager>.instance.PlayTrollJump();
 		MonoSingleton<StageSelectSceneManager>.instance.HideSubStagePanel();
 
-		// hide panel
+		// hide panel (bStart set first, so OnDisable keeps the ticks)
+		bStart = true;
 		gameObject.SetActive(false);
 	}
 

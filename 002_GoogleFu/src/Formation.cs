@@ -176,8 +176,8 @@ public class Formation : MonoBehaviour {
 		dirVector.y = 0;
 		transform.position += dirVector.normalized * formationSpeed * Time.deltaTime;
 
-		// Moves toward the player but keeps facing targetPoint, which Start sets to the base camp.
-		transform.LookAt(targetPoint);
+		// Faces the player it moves toward.
+		transform.LookAt(orc.transform);
 
 		bOrcWatch = true;
 	}
@@ -191,9 +191,8 @@ public class Formation : MonoBehaviour {
 			lookVector.y = transform.position.y;
 			transform.LookAt(lookVector);
 
-			// With a 0.001 threshold and steps of speed*deltaTime, the waypoint is dropped only
-			// when a step lands almost exactly on it.
-			if(Vector3.Distance(transform.position, pathFinding.Path[0])<0.001f){
+			// The waypoint is dropped once it lies (on the XZ plane) within the next step.
+			if(Util.GetDistanceXZ(transform.position, pathFinding.Path[0]) < formationSpeed * Time.deltaTime){
 				pathFinding.Path.RemoveAt(0);
 				Debug.Log("delete");
 			}

@@ -214,9 +214,8 @@ public class GameManager : MonoSingleton<GameManager> {
         EnemyManager.instance.Reset();
         systemMessage.gameObject.SetActive(false);
         player.NextStageJump(GetStartPoint());
-        // The stage argument is fixed at 1 here, unlike GameStart, which passes the stage from
-        // GlobalDataManager.
-        EnemyManager.instance.StageSetting(1, currentSubStage);
+        // The stage comes from GlobalDataManager, as in GameStart.
+        EnemyManager.instance.StageSetting(GlobalDataManager.instance.GetStage(), currentSubStage);
     }
 
     public void SystemMessage(string _text, int type = 0) {
@@ -228,8 +227,9 @@ public class GameManager : MonoSingleton<GameManager> {
             UITweener.Begin<TweenScale>(systemMessage.gameObject, 0.3f);    
         }
         
-        // Each call schedules its own hide after 3 seconds, so an earlier call's timer can hide a
-        // newer message early.
+        // Each call restarts the 3-second hide, so an earlier call's timer cannot hide a newer
+        // message early.
+        CancelInvoke("InvokeSystemTextReset");
         Invoke("InvokeSystemTextReset", 3.0f);
     }
 

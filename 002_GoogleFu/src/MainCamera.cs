@@ -87,21 +87,21 @@ public class MainCamera : MonoBehaviour {
 	{
 		// left 
 		RaycastHit hit;
-		// The fourth argument is the layer mask, so these rays have no distance limit.
-		if(Physics.Raycast(transform.position, Vector3.left, out hit, 1<<LayerMask.NameToLayer("area") ))
+		// The rays have no distance limit and hit the "area" layer only.
+		if(Physics.Raycast(transform.position, Vector3.left, out hit, Mathf.Infinity, 1<<LayerMask.NameToLayer("area") ))
 		{
 			minPositionX = hit.collider.transform.position.x;
 		}
-		if(Physics.Raycast(transform.position, Vector3.right, out hit, 1<<LayerMask.NameToLayer("area") ))
+		if(Physics.Raycast(transform.position, Vector3.right, out hit, Mathf.Infinity, 1<<LayerMask.NameToLayer("area") ))
 		{
 			maxPositionX =  hit.collider.transform.position.x;
 		}
 
-		if(Physics.Raycast(transform.position, Vector3.back, out hit, 1<<LayerMask.NameToLayer("area") ))
+		if(Physics.Raycast(transform.position, Vector3.back, out hit, Mathf.Infinity, 1<<LayerMask.NameToLayer("area") ))
 		{
 			minPositionZ =  hit.collider.transform.position.z;
 		}
-		if(Physics.Raycast(transform.position, Vector3.forward, out hit, 1<<LayerMask.NameToLayer("area") ))
+		if(Physics.Raycast(transform.position, Vector3.forward, out hit, Mathf.Infinity, 1<<LayerMask.NameToLayer("area") ))
 		{
 			maxPositionZ =  hit.collider.transform.position.z;
 		}
@@ -185,7 +185,7 @@ public class MainCamera : MonoBehaviour {
 		case 1:
 			RaycastHit hit;
 			Ray ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width * 0.5f, 0, 0));
-			if(Physics.Raycast(ray, out hit , 1<<LayerMask.NameToLayer("ground")))
+			if(Physics.Raycast(ray, out hit, Mathf.Infinity, 1<<LayerMask.NameToLayer("ground")))
 			{
 				// Example: a ground hit 20 units from the target pans the camera 14 units along
 				// +z.
@@ -197,7 +197,7 @@ public class MainCamera : MonoBehaviour {
 		case 2:
 
 			ray = Camera.main.ScreenPointToRay(new Vector3(Screen.width * 0.5f, Screen.height, 0));
-			if(Physics.Raycast(ray, out hit, 1<<LayerMask.NameToLayer("ground")))
+			if(Physics.Raycast(ray, out hit, Mathf.Infinity, 1<<LayerMask.NameToLayer("ground")))
 			{
 				Debug.Log(hit.collider.gameObject);
 				cameraMoveTargetPos = transform.position - Vector3.forward * Vector3.Distance(target.transform.position, hit.point) *0.7f;

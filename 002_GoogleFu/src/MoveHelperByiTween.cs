@@ -73,8 +73,7 @@ public class MoveHelperByiTween : MonoBehaviour {
 
 		curTime += Time.deltaTime;
 		// With delayTime 0 and moveTime 0.5 the object is disabled after 2.5 seconds, leaving a 2
-		// second margin. curTime is never reset, so after a re-enable the object is disabled on
-		// the first Update.
+		// second margin. OnEnable resets curTime, so a re-enabled object slides again.
 		if(delayTime + moveTime + 2.0f<curTime)
 		{
 			gameObject.SetActive(false);
@@ -98,24 +97,24 @@ public class MoveHelperByiTween : MonoBehaviour {
 		{
 		case MOVE_TYPE.UP:
 		{
-			// This offset is added to the current position, which OnEnable may already have
-			// shifted, so with bAutoStart the start lies two distances away.
-			startPosition = transform.position + Vector3.down*distance;
+			// The offset is taken from the recorded position, not the current one, which OnEnable
+			// may already have shifted.
+			startPosition = endPosition + Vector3.down*distance;
 			transform.position = startPosition;	
 		}break;
 		case MOVE_TYPE.DOWN:
 		{
-			startPosition = transform.position + Vector3.up*distance;
+			startPosition = endPosition + Vector3.up*distance;
 			transform.position = startPosition;
 		}break;
 		case MOVE_TYPE.LEFT:
 		{
-			startPosition = transform.position + (new Vector3(-distance,0,0));
+			startPosition = endPosition + (new Vector3(-distance,0,0));
 			transform.position = startPosition;
 		}break;
 		case MOVE_TYPE.RIGHT:
 		{
-			startPosition = transform.position + (new Vector3(distance,0,0));
+			startPosition = endPosition + (new Vector3(distance,0,0));
 			transform.position = startPosition;
 		}break;
 		}
@@ -146,6 +145,7 @@ public class MoveHelperByiTween : MonoBehaviour {
 
 
 		bStartAnimation = true;
+		curTime = 0.0f;
 
 		if(bAutoStart == true)
 		{

@@ -31,6 +31,8 @@ public class Native : ST_Singleton<Native>
         mIsInitialize = false;
         mIsFullScreenAds = false;
 
+        // A reference from an earlier activity is released before it is replaced.
+        if (mReference_Activity != IntPtr.Zero) AndroidJNI.DeleteGlobalRef(mReference_Activity);
         mReference_Activity = IntPtr.Zero;
         mFunction_OpenReview = IntPtr.Zero;
         mFunction_InitializeBanner = IntPtr.Zero;

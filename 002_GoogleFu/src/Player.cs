@@ -82,8 +82,10 @@ public class Player : MonoBehaviour
 
 	public void Reset()
 	{
-		// Drops timers still pending from before, such as the fever and invincibility ends.
+		// Drops timers still pending from before, such as the fever and invincibility ends; the
+		// landing's no-damage window they would have closed is closed here.
 		CancelInvoke();
+		bNodamage = false;
 
 		equipInfo = GetComponent<PlayerEquip>();
 		maxHp = 30 + equipInfo.GetHP();
@@ -294,12 +296,13 @@ public class Player : MonoBehaviour
 				if(bWheelWind == true && curwheelCancelTime > 1f)
 				{
 					iTween.Stop(gameObject);
-					bWheelWind = false;
+					// The stopped tween never calls OnWheelWindEnd, so it is called here.
+					OnWheelWindEnd();
 					hammer.enabled = false;
 				}
 			}
 
-			if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.GetTouch(0).position), out hit, 1 << LayerMask.NameToLayer("ground")))
+			if(Physics.Raycast(Camera.main.ScreenPointToRay(Input.GetTouch(0).position), out hit, Mathf.Infinity, 1 << LayerMask.NameToLayer("ground")))
 			{
 				Vector3 viewDirection = hit.point;
 
@@ -1081,6 +1084,8 @@ public class Player : MonoBehaviour
 
 	public void StopFeverMode()
 	{
+		// The pending end of this fever must not end a later one.
+		CancelInvoke("InvokeFeverModeReset");
 		bFeverMode = false;
 		feverValue = 0;
 		feverGauge.value = 0;
@@ -1121,6 +1126,12 @@ public class Player : MonoBehaviour
 	{
 		bMujuk = true;
 
+		// An earlier end timer and effect are replaced by this grant's.
+		if(invincibleEffect != null)
+		{
+			Destroy(invincibleEffect);
+		}
+		CancelInvoke("InvokeMujuk");
 		Invoke("InvokeMujuk", time);
 
 		invincibleEffect = MonoSingleton<EffectManager>.instance.PlayEffect(EffectManager.EFFECT_INDEX.EFFECT_INVINCIBLE, transform.position + Vector3.up * 5f);

@@ -33,6 +33,8 @@ public class PrivacyPolicyButton : MonoBehaviour {
     }
     public void OnClose()
     {
+        // A web view not yet created is not created after the close.
+        CancelInvoke("ShowPrivacyPolicyPanel");
         mWebviewPanel.Terminate();
         mWebviewPanel.gameObject.SetActive(false);
 

@@ -24,7 +24,7 @@ public class RotateObject : MonoBehaviour {
 			
 		}
 		
-		if(Input.GetTouch(0).phase == TouchPhase.Ended)
+		if(Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
 		{
 			bRotate = false;
 		}

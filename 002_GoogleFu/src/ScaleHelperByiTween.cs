@@ -71,6 +71,7 @@ public class ScaleHelperByiTween : MonoBehaviour {
 		}
 		gameObject.SetActive(true);
 		bStartAnimation = true;
+		curTime = 0;
 
 		// Stopping earlier tweens and restoring the scale keeps repeated starts from compounding.
 		iTween.Stop(gameObject);

@@ -26,7 +26,7 @@ public class ScreenColor : MonoSingleton<ScreenColor> {
 	private Color flashColor;
 	
 	/// <summary>
-	/// Only FadeIn and FadeOut assign this, and only when an object named ForScreenLoading exists.
+	/// Init, FadeIn and FadeOut assign this, and only when an object named ForScreenLoading exists.
 	/// Flash and PaintScreen reuse the last assigned sprite.
 	/// </summary>
 	private UISprite screenTexture;
@@ -52,7 +52,11 @@ public class ScreenColor : MonoSingleton<ScreenColor> {
 		DontDestroyOnLoad(this.gameObject);
 		
 		fadeColor = Color.black;
-		
+
+		// Found here too, so a flash before any fade has its sprite.
+		GameObject loadObject = GameObject.Find("ForScreenLoading");
+		if(loadObject != null)
+			screenTexture = loadObject.transform.FindChild("Camera").FindChild("ScreenSprite").GetComponent<UISprite>();
 	}
 	
 	public void Flash(Color _color, float _time)
@@ -175,7 +179,9 @@ public class ScreenColor : MonoSingleton<ScreenColor> {
 			
 		}
 		
-		screenTexture.color = fadeColor;
+		// Without a sprite the timer and callback still run.
+		if(screenTexture != null)
+			screenTexture.color = fadeColor;
 		
 	}
 	

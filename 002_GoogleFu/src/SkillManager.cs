@@ -29,8 +29,9 @@ public class SkillManager : MonoSingleton<SkillManager> {
             return;
         }
         // A saved list replaces the defaults whole; a save made before rows were added to the
-        // sheet gives a shorter list.
+        // sheet gives a shorter list, which is filled up with zeros for the new rows.
         upgradeInfo = ES2.LoadList<int>(Moon.Util.MakeFileTag(FILE_NAME, "upgrade_info"));
+        while (upgradeInfo.Count < GoogleFu.skill_upgrade.Instance.Rows.Count) upgradeInfo.Add(0);
 
         Debug.Log("skill load ok");
     }

@@ -31,9 +31,9 @@ public class SkillSlot : MonoBehaviour
 
 			// skill setting
 			clone.GetComponent<SkillDragItem>().EquipItemSetting();
-			// The clone is parented to slot 0 rather than this slot; SetSkill later destroys it
-			// because bDestroySkill marks it as a display copy.
-			clone.transform.parent = MonoSingleton<SkillEquipSceneManager>.instance.GetSkillSlot(0).transform;
+			// The clone is parented to this slot; SetSkill later destroys it because bDestroySkill
+			// marks it as a display copy.
+			clone.transform.parent = transform;
 			clone.transform.localPosition = Vector3.zero;
 			clone.transform.localScale = Vector3.one;
 			// The collider is turned off so the copy cannot be dragged out of the slot.

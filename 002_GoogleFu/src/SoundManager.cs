@@ -159,12 +159,15 @@ public class SoundManager : MonoSingleton<SoundManager> {
         bBgmStop = false;
         switch (_type) {
             case BGM_SOUND_TYPE.BGM_INGAME:
-                // The in-game and lobby tracks get fixed base volumes. Other tracks keep whatever
-                // volume the source had, so BGM_FEVER inherits the in-game level.
+                // The in-game and lobby tracks get fixed base volumes. Other tracks keep the base
+                // volume of the track before, so BGM_FEVER inherits the in-game level.
                 bgmSource.volume = 0.5f;
                 break;
             case BGM_SOUND_TYPE.BGM_LOBBY:
                 bgmSource.volume = 0.4f;
+                break;
+            default:
+                bgmSource.volume = currentBgmVolume;
                 break;
         }
         currentBgmVolume = bgmSource.volume;
@@ -178,9 +181,8 @@ public class SoundManager : MonoSingleton<SoundManager> {
 
     public void PlaySeLoop(SE_SOUND_TYPE _type) {
         if (effectClipList == null || effectClipList.Length <= (int)_type) return;
-        // The loop source volume is multiplied on every call, so repeated calls keep making it
-        // quieter.
-        effectLoopSource.volume = effectLoopSource.volume * UserInfoManager.instance.SE_VOLUME;
+        // The loop plays at the user's effect volume, as the effect source does.
+        effectLoopSource.volume = UserInfoManager.instance.SE_VOLUME;
         effectLoopSource.Stop();
         effectLoopSource.clip = effectClipList[(int)_type];
         effectLoopSource.Play();

@@ -107,14 +107,14 @@ public class SubStagePanel : MonoBehaviour
 		tween2.Play(false);
 	
 		Invoke("InvokeDisable", 0.5f);
-			
-		// The last centred item is cleared so that Update refreshes the gems the next time the
-		// panel opens.
-		oldCenterObject = null;
 	}
 
 	void InvokeDisable()
 	{
 		gameObject.SetActive(false);
+
+		// The last centred item is cleared once the panel is off (Update no longer runs), so that
+		// Update refreshes the gems the next time the panel opens.
+		oldCenterObject = null;
 	}
 }

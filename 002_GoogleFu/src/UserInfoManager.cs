@@ -161,16 +161,15 @@ public class UserInfoManager : MonoSingleton<UserInfoManager>
 	}
 
 	/// <summary>
-	/// Counts substages whose rank equals SUBSTAGE_MAX (3), which here is treated as the top rank.
-	/// The loops start at 1 and stop before STAGE_COUNT and SUBSTAGE_MAX, so stage 10 and substage
-	/// 3 are not counted.
+	/// Counts substages whose rank equals SUBSTAGE_MAX (3), which here is treated as the top rank,
+	/// over stages 1..STAGE_COUNT and substages 1..SUBSTAGE_MAX.
 	/// </summary>
 	public int GetStageCompleteByTopRank()
 	{
 		int result = 0;
 		int rank = 0;
-		for (int i = 1; i < STAGE_COUNT; i++) {
-			for (int j = 1; j < SUBSTAGE_MAX; j++) {
+		for (int i = 1; i <= STAGE_COUNT; i++) {
+			for (int j = 1; j <= SUBSTAGE_MAX; j++) {
 				rank = GetStageRank(i, j);
 				if (rank == SUBSTAGE_MAX) {
 					result++;

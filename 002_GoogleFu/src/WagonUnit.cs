@@ -64,6 +64,10 @@ public class WagonUnit : Formation {
 
 	public override bool FormationCenterDamage(int damage, Vector3 position)	
 	{
+		// A wagon already broken takes no more hits.
+		if(hp < 0)
+			return true;
+
 		hp = hp - damage;
 
 		if(hpGuagebar == null)

@@ -51,7 +51,7 @@ public class WebviewPanel : MonoBehaviour
       if(mWebViewObject != null)
       {
         mWebViewObject.SetVisibility(false);
-        Destroy(mWebViewObject);
+        Destroy(mWebViewObject.gameObject);
         ST_Singleton<Game>.GetInstance().SetHideAds(false);
       }
     }

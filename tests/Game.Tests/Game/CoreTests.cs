@@ -53,6 +53,61 @@ namespace GameTests.Game
 			Assert.Equal("skill.user?tag=upgrade_info", Moon.Util.MakeFileTag("skill.user", "upgrade_info"));
 		}
 
+		// Helpers a scene puts on its banners and badges: a slide in from one distance away, disabled after it and
+		// played again when enabled again; a scale that restarts counts its time to the auto-disable afresh.
+		[Fact]
+		public void MoveAndScaleHelpers_SlideFromOneDistance_PlayAgainAfterReEnable_RestartCountsAfresh()
+		{
+			Engine.Reset();
+			MoveHelperByiTween move = null;
+			ScaleHelperByiTween scale = null;
+			Engine.Build(() =>
+			{
+				move = new GameObject("Banner").AddComponent<MoveHelperByiTween>();
+				move.type = MoveHelperByiTween.MOVE_TYPE.UP;
+				move.bAutoDisable = true;
+				scale = new GameObject("Badge").AddComponent<ScaleHelperByiTween>();
+				scale.animationTime = 1f;
+			});
+			Engine.Frame();
+			Assert.InRange(move.transform.position.y, -2.3f, -1.7f);
+			Engine.Run(3f);
+			Assert.False(move.gameObject.activeSelf);
+			move.gameObject.SetActive(true);
+			Engine.Run(0.2f);
+			Assert.True(move.gameObject.activeSelf);
+
+			Engine.Reset();
+			Engine.Build(() => { scale = new GameObject("Badge").AddComponent<ScaleHelperByiTween>(); scale.animationTime = 1f; });
+			Engine.Run(1f);
+			scale.StartAnimation();
+			Engine.Run(1f);
+			Assert.True(scale.gameObject.activeSelf);
+			Engine.Run(1f);
+			Assert.False(scale.gameObject.activeSelf);
+		}
+
+		// The screen overlay flashes before any fade has shown it.
+		[Fact]
+		public void ScreenColor_FlashesBeforeAnyFade()
+		{
+			Engine.Reset();
+			ScreenColor screen = null;
+			UISprite sprite = null;
+			Engine.Build(() =>
+			{
+				screen = new GameObject("ScreenColor").AddComponent<ScreenColor>();
+				GameObject cam = new GameObject("Camera");
+				cam.transform.parent = new GameObject("ForScreenLoading").transform;
+				sprite = new GameObject("ScreenSprite").AddComponent<UISprite>();
+				sprite.transform.parent = cam.transform;
+			});
+			screen.Flash();
+			Engine.Run(0.25f);
+			Assert.True(sprite.color.a > 0.8f);
+			Assert.Equal(Color.white.r, sprite.color.r);
+		}
+
 		static GameObject ItemPrefab(item_table.rowIds index, EquipItem.ITEM_CATEGORY category, EquipItem.EQUIP_TYPE type)
 		{
 			GameObject prefab = Engine.NewPrefab(index.ToString());

@@ -63,6 +63,8 @@ namespace GameTests.Play
 			PlayRun.Do("wait 31");
 			Assert.Empty(UnityGameActivity.sInstance.Reported);
 			UserInfoManager.instance.SetUserCoin(50000);
+			UserInfoManager.instance.SetStageRank(2, 3, 3);
+			UserInfoManager.instance.SetStageRank(10, 1, 3);
 			ST_GameCenter.GetInstance().Login();
 			PlayRun.Do("wait 28");
 			Assert.Empty(UnityGameActivity.sInstance.Reported);
@@ -72,6 +74,7 @@ namespace GameTests.Play
 			Assert.Equal(100, got["achievement_tutorial_clear"]);
 			Assert.Equal(0, got["achievement_stage_clear_1"]);
 			Assert.Equal(50, got["achievement_coin_total"]);
+			Assert.Equal(100.0 * 2 / 18, got["achievement_get_legendary_guardian"], 3);
 			UnityGameActivity.sInstance.SignOut();
 		}
 

@@ -108,8 +108,11 @@ namespace GameTests.Play
 		public void SkillsUnlockEquipKeepAndUnequip()
 		{
 			ToLobby(3000);
+			ES2.Save(new System.Collections.Generic.List<int> { 0, 0, 0 }, Moon.Util.MakeFileTag(SkillManager.FILE_NAME, "upgrade_info"));
 			PlayRun.Do("tap SkillButton");
 			PlayRun.Until("SkillScene");
+			PlayRun.Do("tap freeze");
+			Assert.Equal("800", Text("PriceLabel"));
 			PlayRun.Do("tap pull_enemy", "wait 3");
 			Assert.Equal("Pulls nearby enemies toward you.", Text("DescLabel"));
 			Assert.Equal("800", Text("PriceLabel"));

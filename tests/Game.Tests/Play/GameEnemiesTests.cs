@@ -48,6 +48,16 @@ namespace GameTests.Play
 			Assert.Equal(10, Alive().Count(e => Vector3.Distance(e.transform.position, Find("spawn_1/right").transform.position) < 12f));
 			Assert.NotEmpty(walking.GetComponent<Pathfinding>().Path);
 			Assert.True(Vector3.Distance(walking.transform.position, Game.baseCampPosition.position) < far - 8f);
+
+			// A waypoint at another height is left behind once the group reaches it on the ground.
+			Formation group = Group(new Vector3(-40f, 0f, 40f), "knight_level1", 1);
+			PlayRun.Do("wait 0.1");
+			List<Vector3> path = group.GetComponent<Pathfinding>().Path;
+			Vector3 at = group.transform.position;
+			path.Clear();
+			path.AddRange(new[] { at + new Vector3(1f, 5f, 0f), at + new Vector3(10f, 5f, 0f) });
+			PlayRun.Do("wait 1");
+			Assert.Single(path);
 		}
 
 		[Fact]
@@ -98,9 +108,9 @@ namespace GameTests.Play
 			Assert.Contains("EnemyHpGauge(Clone)  UISlider value=0.77", Screen());
 		}
 
-		// The toge hurts the hero it touches; a blast against its spiked front only pushes it back.
+		// The toge hurts the hero it touches; a blast behind it only pushes it back and turns it round, one in front hurts.
 		[Fact]
-		public void Kinds_TogeHurtsTheHeroOnContactAndBlocksBlastsFromTheFront()
+		public void Kinds_TogeHurtsTheHeroOnContactAndBlocksBlastsFromBehind()
 		{
 			PlayRun.Stage();
 			PlayRun.Do("wait 2");
@@ -115,10 +125,10 @@ namespace GameTests.Play
 			PlayRun.Do("wait 0.5");
 			EnemyBase toge = Alive().Single(e => e.parentFormation == far);
 			int hp = toge.hp;
-			toge.DamageExplosion(10, toge.transform.position + toge.transform.forward * 3f);
+			toge.DamageExplosion(10, toge.transform.position - toge.transform.forward * 3f);
 			Assert.Equal(hp, toge.hp);
 			Assert.Contains("\"Block\"", Screen());
-			toge.DamageExplosion(10, toge.transform.position - toge.transform.forward * 3f);
+			toge.DamageExplosion(10, toge.transform.position + toge.transform.forward * 3f);
 			Assert.Equal(hp - 10, toge.hp);
 		}
 

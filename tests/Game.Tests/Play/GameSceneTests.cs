@@ -171,7 +171,7 @@ namespace GameTests.Play
 		[Fact]
 		public void KeyC_ClearsTheSubStage_CampMovesHeroJumpsToTheNextStart_NextSpawnsQueued()
 		{
-			PlayRun.Stage();
+			PlayRun.Stage(2, 1);
 			PlayRun.Do("key C");
 			Assert.Equal("StageClear", Find("SystemMessage").GetComponent<UILabel>().text);
 			Vector3 next = Find("start_position_2").transform.position;
@@ -182,6 +182,7 @@ namespace GameTests.Play
 			Assert.Null(Find("SystemMessage"));
 			Assert.True(Moon.Util.GetDistanceXZ(next, Hero.transform.position) < 1f, Hero.transform.position.ToString());
 			Assert.Contains(PlayRun.Lines.Skip(from), l => l.StartsWith("stage unit score"));
+			Assert.Equal(2, typeof(EnemyManager).GetField("stage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(MonoSingleton<EnemyManager>.instance));
 		}
 
 		[Fact]
@@ -259,7 +260,7 @@ namespace GameTests.Play
 		[Fact]
 		public void Fever_At100Points_FastChargeBigLandings_MusicAndSprites_ThenBack()
 		{
-			PlayRun.Stage();
+			PlayRun.Stage(1, 1, () => { User.BGM_VOLUME = 0.5f; User.SE_VOLUME = 0.5f; });
 			Vector3 target = new Vector3(0f, 0f, 15f);
 			Group(target, "sk_warrior_lv2", 25);
 			PlayRun.Do("wait 1", "hold " + Aim(target) + " 3", "wait 2");
@@ -268,11 +269,13 @@ namespace GameTests.Play
 			Assert.NotNull(Find("FeverModeSprite"));
 			Assert.NotNull(Find("FeverTexture"));
 			Assert.Equal("bgm_fever", MonoSingleton<SoundManager>.instance.bgmSource.clip.name);
+			Assert.Equal(0.25f, MonoSingleton<SoundManager>.instance.bgmSource.volume);
 			Assert.Equal(MainCamera.CAMERA_MODE.FEVER_MODE, Game.mainCamera.GetCameraMode());
 			Vector3 next = Hero.transform.position + new Vector3(0f, 0f, 20f);
 			PlayRun.Do("wait 1.5");
 			PlayRun.Do("hold " + Aim(next, 0.9f) + " 0.2", "wait 2");
 			Assert.True(Vector3.Distance(next, Hero.transform.position) < 2f, Hero.transform.position.ToString());
+			Assert.Equal(0.5f, MonoSingleton<SoundManager>.instance.effectLoopSource.volume);
 			Assert.Null(Find("EFFECT_LAND_BOOM_SMALL(Clone)"));
 			PlayRun.Do("wait 6");
 			Assert.Null(Find("FeverModeSprite"));
@@ -312,6 +315,23 @@ namespace GameTests.Play
 			PlayRun.Do("hold 640 500 3", "wait 0.2");
 			Hero.Damage(10);
 			Assert.Equal(hp, Value("HpGauge"));
+
+			// A continue right after a landing still ends the landing's no-damage second.
+			Assert.True(Within(3f, () => !Hero.IsJump()));
+			Game.ContinueStart();
+			PlayRun.Do("wait 3.5");
+			Hero.Damage(10);
+			Assert.True(Value("HpGauge") < 1f);
+
+			// A second timed invincibility lasts its own time, not the first one's.
+			Hero.ForceMuteki(1f);
+			PlayRun.Do("wait 0.5");
+			Hero.ForceMuteki(3f);
+			PlayRun.Do("wait 1");
+			hp = Value("HpGauge");
+			Hero.Damage(10);
+			Assert.Equal(hp, Value("HpGauge"));
+			Assert.Single(Hero.transform.Cast<Transform>(), t => t.name == "invincible(Clone)");
 		}
 
 		[Fact]

@@ -51,6 +51,12 @@ namespace GameTests.Play
 			PlayRun.Do("drag stage_item2 stage_item1", "wait 1");
 			Assert.Equal(1, Lit());
 			Assert.True(Active("ClearMark"));
+			PlayRun.Do("drag stage_item1 stage_item2", "wait 1");
+			Assert.Equal(3, Lit());
+			SwipeStage(2, 1);
+			TapStage(2);
+			Assert.Equal(0, Lit());
+			Assert.False(Active("ClearMark"));
 		}
 
 		// A locked stage gives no sub-stage panel even when centred; the last stage hides the right arrow; back goes to the Lobby.
