@@ -83,9 +83,10 @@ public class Player : MonoBehaviour
 	public void Reset()
 	{
 		// Drops timers still pending from before, such as the fever and invincibility ends; the
-		// landing's no-damage window they would have closed is closed here.
+		// landing's no-damage window and the poison they would have ended are ended here.
 		CancelInvoke();
 		bNodamage = false;
+		StopCoroutine("PoisonAttack");
 
 		equipInfo = GetComponent<PlayerEquip>();
 		maxHp = 30 + equipInfo.GetHP();

@@ -232,6 +232,16 @@ namespace GameTests.Play
 			Assert.Equal(Color.blue, near[0].meshRendererList[0].material.color);
 			PlayRun.Do("wait 5");
 			Assert.Equal(1f, Find("SkillButton0/poison").GetComponent<UISprite>().fillAmount);
+
+			// A continue while the poison runs still ends it.
+			Group(Hero.transform.position + new Vector3(0f, 0f, 6f), "sk_warrior_lv2", 3);
+			PlayRun.Do("wait 1", "tap SkillButton0", "wait 0.5");
+			Assert.Equal(2, PlayRun.Lines.Count(l => l == "click skill poison"));
+			Game.ContinueStart();
+			PlayRun.Do("wait 7");
+			Group(Hero.transform.position + new Vector3(0f, 0f, 6f), "sk_warrior_lv2", 3);
+			PlayRun.Do("wait 1.5");
+			Assert.DoesNotContain(Enemies(Hero.transform.position, 10f), e => e.meshRendererList[0].material.color == Color.green);
 		}
 
 		[Fact]
