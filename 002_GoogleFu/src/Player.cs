@@ -1125,14 +1125,9 @@ public class Player : MonoBehaviour
 
 	public void ForceMuteki(float time)
 	{
-		bMujuk = true;
-
 		// An earlier end timer and effect are replaced by this grant's.
-		if(invincibleEffect != null)
-		{
-			Destroy(invincibleEffect);
-		}
-		CancelInvoke("InvokeMujuk");
+		ForceMuteki();
+
 		Invoke("InvokeMujuk", time);
 
 		invincibleEffect = MonoSingleton<EffectManager>.instance.PlayEffect(EffectManager.EFFECT_INDEX.EFFECT_INVINCIBLE, transform.position + Vector3.up * 5f);
