@@ -9,7 +9,7 @@ public class ST_GameStrings : ST_XMLSingleton<ST_GameStrings>
     public string GetString(string iID)
     {
         // Returns null for an unknown ID, relying on the ST_LocalizeString conversion.
-        return (string)(ST_LocalizeString)GetGameString(iID);
+        return (string)GetGameString(iID);
     }
 
     public string GetString(string iID, params object[] iParams)

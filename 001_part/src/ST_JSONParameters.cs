@@ -49,9 +49,7 @@ public class ST_JSONMap
 	/// </summary>
 	public int	GetInt	( string iKey )
 	{
-		long	zLong = (long)Get(iKey);
-
-		return	(int)zLong;
+		return	(int)(long)Get(iKey);
 	}
 
 	/// <summary>

@@ -63,7 +63,7 @@ public class ST_ResourcePoolManager : ST_Singleton<ST_ResourcePoolManager>
 
 		// Returns null for a path that was never registered instead of loading it on demand.
 		return ( lResourcePool != null )
-				? lResourcePool.Get<T_COMPONENT>( iParent ) : (T_COMPONENT)null;
+				? lResourcePool.Get<T_COMPONENT>( iParent ) : null;
 	}
 
 	protected override void Initialize()

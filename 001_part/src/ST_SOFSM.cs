@@ -143,7 +143,7 @@ public class ST_SOFSM<T_ID,T_TYPE> : ScriptableObject
 		where T_STATE : State
 	{
 		// Dictionary.Add throws when the ID already exists; use SwapState to replace one.
-		mStateMap.Add( iStateID, (State)CreateState<T_STATE>( iStateID, this ) );
+		mStateMap.Add( iStateID, CreateState<T_STATE>( iStateID, this ) );
 	}
 
 	//============================================================.
@@ -163,7 +163,7 @@ public class ST_SOFSM<T_ID,T_TYPE> : ScriptableObject
 		// The replaced state is destroyed at the end of the frame; it is not terminated, so a
 		// current one can still run its Exit at the next Update.
 		Destroy( mStateMap[ iStateID ] );
-		mStateMap[ iStateID ] = (State)lState;
+		mStateMap[ iStateID ] = lState;
 
 		// 現在動作中のステートを入れ替えるなら、遷移リクエストを変更する.
 		if( mCurrentState != null && IsEqualID( iStateID, mCurrentState.GetID() ) )

@@ -69,7 +69,7 @@ public class ST_SceneFSM : MonoBehaviour
 	{
 		// Adding a second scene with the same ID does not fail; GetScene returns whichever one it
 		// finds first.
-		ST_Scene	lScene = (ST_Scene)iSceneRoot.gameObject.AddComponent<T_TYPE>();
+		ST_Scene	lScene = iSceneRoot.gameObject.AddComponent<T_TYPE>();
 		lScene.Initialize( iSceneID, this );
 	}
 
@@ -87,7 +87,7 @@ public class ST_SceneFSM : MonoBehaviour
 		}
 
 		// 作成済みのものと入れ替える.
-		ST_Scene	lScene = (ST_Scene)iSceneRoot.gameObject.AddComponent<T_TYPE>();
+		ST_Scene	lScene = iSceneRoot.gameObject.AddComponent<T_TYPE>();
 		// The old component is terminated (its ID cleared, so GetScene finds only the new one) and
 		// destroyed.
 		lScene.Initialize( iSceneID, this );
