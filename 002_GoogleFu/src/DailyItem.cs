@@ -78,13 +78,13 @@ public class DailyItem : MonoBehaviour {
         transform.FindChild("Sprite").GetComponent<UISprite>().MakePixelPerfect();
         // Range(0, 100) gives 0 to 99: 91–99 gives 1000 coins (9%), 61–90 gives 500 (30%), 0–60
         // gives 150 (61%).
-        int rewardCoin = Random.Range(0, 100);
+        int roll = Random.Range(0, 100);
         int money = 150;
-        if( rewardCoin > 90 )
+        if( roll > 90 )
         {
             money = 1000;
         }
-        else if( rewardCoin > 60 )
+        else if( roll > 60 )
         {
             money = 500;
         }

@@ -50,9 +50,9 @@ public class DailyPanel : MonoBehaviour {
         for( int i = 0; i < 3; ++i )
         {
             int randomIndex = Random.Range(0, 3);
-            int arr = shuffleImageIndex[randomIndex];
+            int swap = shuffleImageIndex[randomIndex];
             shuffleImageIndex[randomIndex] = shuffleImageIndex[i];
-            shuffleImageIndex[i] =arr;
+            shuffleImageIndex[i] =swap;
        }
 
         int arrIndex = 0;

@@ -13,8 +13,7 @@ public class EnemyManager : MonoSingleton<EnemyManager>
 {
 
     /// <summary>
-    /// Update holds back the next group while this many enemies are alive; the same value is also
-    /// the second kill milestone in DestroyEnemy.
+    /// Update holds back the next group while this many enemies are alive.
     /// </summary>
     const int maxSpawnCount = 100;
 
@@ -92,7 +91,7 @@ public class EnemyManager : MonoSingleton<EnemyManager>
 
         allUnitScore = 0;
 
-        List<string> refSpawnPoDist = new List<string>();
+        List<string> usedSpawnPositionNames = new List<string>();
 		
         for (int i = 0; i < spawnGroupList.Length; ++i)
         {
@@ -108,8 +107,8 @@ public class EnemyManager : MonoSingleton<EnemyManager>
             this.allUnitScore += GetUnitScore(data.GetGroupInfo());
             // Keeps each used gate name once, so only gates named in the spawn table stay active
             // below.
-            if (!refSpawnPoDist.Contains(spawnPositionNames[i]))
-                refSpawnPoDist.Add(spawnPositionNames[i]);
+            if (!usedSpawnPositionNames.Contains(spawnPositionNames[i]))
+                usedSpawnPositionNames.Add(spawnPositionNames[i]);
 
         }
 
@@ -135,7 +134,7 @@ public class EnemyManager : MonoSingleton<EnemyManager>
 
 
             // Gates not named in the spawn table are turned off and never enter spawnPositionList.
-            if (!refSpawnPoDist.Contains(parent.transform.GetChild(i).gameObject.name) == true)
+            if (!usedSpawnPositionNames.Contains(parent.transform.GetChild(i).gameObject.name) == true)
             {  //해당 게이트가 숨어 있었다면 
 
                 parent.transform.GetChild(i).gameObject.SetActive(false);
@@ -915,7 +914,7 @@ public class EnemyManager : MonoSingleton<EnemyManager>
             if (enemyCountLabel != null) enemyCountLabel.text = string.Format("{0}/{1}", enemyList.Count, currentSpawnCount);
 
             if(currentKillCount == 50) MonoSingleton<GameManager>.instance.SystemMessage("50 Kill!");
-            if(currentKillCount == maxSpawnCount) MonoSingleton<GameManager>.instance.SystemMessage("100 Kill!");
+            if(currentKillCount == 100) MonoSingleton<GameManager>.instance.SystemMessage("100 Kill!");
             if(currentKillCount == 150) MonoSingleton<GameManager>.instance.SystemMessage("150 Kill!");
             if(currentKillCount == 200) MonoSingleton<GameManager>.instance.SystemMessage("200 Kill!");
         }

@@ -139,19 +139,19 @@ public class EnemyRange : EnemyBase
     void ShootMissile(Vector3 shootTargetpos)
     {
         var missile = Instantiate(missilePrefab) as GameObject;
-        var rigidbody = missile.GetComponent<Rigidbody>();
+        var missileRigidbody = missile.GetComponent<Rigidbody>();
 
         // 미사일일 경우
-        if (rigidbody != null)
+        if (missileRigidbody != null)
         {
-            rigidbody.transform.position = shootPosition.position;
-            rigidbody.GetComponent<Missile>().atk = atk;
+            missileRigidbody.transform.position = shootPosition.position;
+            missileRigidbody.GetComponent<Missile>().atk = atk;
 
             // Mass is multiplied in so an impulse gives the computed launch velocity whatever the
             // prefab's mass.
-            Vector3 velocity = Util.GetTrajectoryVelocity(shootPosition.position, shootTargetpos, 0.6f, Physics.gravity) * rigidbody.mass;
+            Vector3 velocity = Util.GetTrajectoryVelocity(shootPosition.position, shootTargetpos, 0.6f, Physics.gravity) * missileRigidbody.mass;
 
-            rigidbody.AddForce(velocity, ForceMode.Impulse);
+            missileRigidbody.AddForce(velocity, ForceMode.Impulse);
         }
         else            // 마법볼일 경우
         {

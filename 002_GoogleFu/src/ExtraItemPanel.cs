@@ -31,8 +31,8 @@ public class ExtraItemPanel : MonoBehaviour
 
 		// Compare total pay coin and coin.
 		// if not enough coin, return false.
-		int totalCoin2 = MonoSingleton<UserInfoManager>.instance.GetUserCoin() - totalCoin;
-		if(totalCoin2 < 0)
+		int remainCoin = MonoSingleton<UserInfoManager>.instance.GetUserCoin() - totalCoin;
+		if(remainCoin < 0)
 		{
 			return false;
 		}

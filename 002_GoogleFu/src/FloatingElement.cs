@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// A UI element placed over a world object (an HP bar): put under the UI panel, it follows its
-/// target while flag is on.
+/// target while follow is on.
 /// </summary>
 public class FloatingElement : MonoBehaviour {
 	public Vector3 worldOffset = Vector3.up * 2.0f;
@@ -12,14 +12,14 @@ public class FloatingElement : MonoBehaviour {
 	protected bool bFollow;
 	protected float viewportRise = 0.0f;
 
-	public void SpawnAt(GameObject _target, Transform uiParent, bool flag) {
-		Spawn(_target, _target.transform.position, uiParent, flag);
+	public void SpawnAt(GameObject _target, Transform uiParent, bool follow) {
+		Spawn(_target, _target.transform.position, uiParent, follow);
 	}
 
-	protected void Spawn(GameObject _target, Vector3 worldPos, Transform uiParent, bool flag) {
+	protected void Spawn(GameObject _target, Vector3 worldPos, Transform uiParent, bool follow) {
 		target = _target;
 		worldPosition = worldPos;
-		bFollow = flag;
+		bFollow = follow;
 		transform.parent = uiParent;
 		transform.localScale = Vector3.one;
 		gameObject.layer = uiParent.gameObject.layer;

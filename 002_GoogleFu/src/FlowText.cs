@@ -29,8 +29,8 @@ public class FlowText : FloatingElement {
 		set { Label.color = value; }
 	}
 
-	public void SpawnAt(GameObject _owner, Vector3 worldPos, Transform uiParent, bool flag) {
-		Spawn(_owner, worldPos, uiParent, flag);
+	public void SpawnAt(GameObject _owner, Vector3 worldPos, Transform uiParent, bool follow) {
+		Spawn(_owner, worldPos, uiParent, follow);
 	}
 
 	void OnEnable() {

@@ -218,13 +218,13 @@ public class Formation : MonoBehaviour {
 
 	private void CircleFormation(float radius, int count)
     {
-        int minIndex = 0;
+        int placedCount = 0;
 
-        // Float steps may fall short of 2π, giving one extra angle, so the minIndex check stops at
+        // Float steps may fall short of 2π, giving one extra angle, so the placedCount check stops at
         // exactly count slots.
-        var border = Mathf.PI * 2 / (float)count;
+        var angleStep = Mathf.PI * 2 / (float)count;
 
-        for (float i = 0; i < Mathf.PI * 2; i += border)
+        for (float i = 0; i < Mathf.PI * 2; i += angleStep)
         {
             float x = radius * Mathf.Cos(i);
             float z = radius * Mathf.Sin(i);
@@ -236,9 +236,9 @@ public class Formation : MonoBehaviour {
 
             formationList.Add(newObject);
             objectIndex++;
-            minIndex++;
+            placedCount++;
 
-            if (count <= minIndex)
+            if (count <= placedCount)
                 break;
         }
     }
@@ -431,14 +431,14 @@ public class Formation : MonoBehaviour {
 		Debug.Log(interval);
 		objectIndex = 0;
 		
-		bool bTemp = false;
+		bool bLeftColumn = false;
 		//calculate got formation
 		for (int i = 0; i < count; i++) {
 			
 			float z = -rowIndexCount * backDistance;
 			Vector3 newPosition;
 			
-			if (bTemp) {
+			if (bLeftColumn) {
 				float x = 0;
 				newPosition = new Vector3(x - interval * 0.5f, 0, z);
 
@@ -461,10 +461,10 @@ public class Formation : MonoBehaviour {
 				formationList.Add(newObject);
 			}
 
-			if(bTemp){
-				bTemp = false;
+			if(bLeftColumn){
+				bLeftColumn = false;
 			}else{
-				bTemp = true;
+				bLeftColumn = true;
 			}
 			rowIndexCount ++;
 			
@@ -696,23 +696,23 @@ public class Formation : MonoBehaviour {
 
     public virtual bool FormationCenterDamage(int damage, Vector3 position)
     {
-        int distIndex = 0;
+        int inRangeCount = 0;
         foreach (EnemyBase unit in unitList)
         {
             if (unit != null && Util.GetDistanceXZ(unit.transform.position, transform.position) < formationRadius * 1.2f)
             {
-                distIndex++;
+                inRangeCount++;
             }
         }
         // Damage is applied only when at least half of objectCount, rounded down, is within 1.2
         // times the radius. Example, objectCount 9 needs 4 units.
-        if (distIndex >= (int)(objectCount * .5f))
+        if (inRangeCount >= (int)(objectCount * .5f))
         {
             Debug.Log("formation damage");
         }
         else
         {
-            Debug.Log("range unit : " + distIndex);
+            Debug.Log("range unit : " + inRangeCount);
             return false;
         }
 

@@ -124,7 +124,7 @@ public class GameManager : MonoSingleton<GameManager> {
         return terrain.SampleHeight(pos);
     }
 
-    public int GetCurrentStage() {
+    public int GetCurrentSubStage() {
         return currentSubStage;
     }
 

@@ -65,11 +65,11 @@ public class JumpPathHandler : MonoBehaviour
 	void OnComplete()
 	{
 		// The shake of the centred item is scaled by 0.2, so each axis moves at most 0.2.
-		float y = 0.2f;
+		float shakeScale = 0.2f;
 		if(_center != null)
 		{
 			iTween.ShakePosition(_center.centeredObject, 
-			                     new Vector3(Random.Range(-1f, 1f), Random.Range(-1f, 1f), Random.Range(-1f, 1f)) * y, 0.3f);
+			                     new Vector3(Random.Range(-1f, 1f), Random.Range(-1f, 1f), Random.Range(-1f, 1f)) * shakeScale, 0.3f);
 		}
 
 		MonoSingleton<SoundManager>.instance.PlaySE(SoundManager.SE_SOUND_TYPE.SE_DEFAULT_LANDING);

@@ -262,8 +262,8 @@ public class Player : MonoBehaviour
 			bJump = true;
 			MonoSingleton<GameManager>.instance.mainCamera.SetCameraMode(MainCamera.CAMERA_MODE.JUMP_READY);
 			
-			float y = 2f;
-			rigidbody.AddForce (Moon.Util.GetTrajectoryVelocity (transform.position, MonoSingleton<GameManager>.instance.GetStartPoint().position, y, Physics.gravity) * rigidbody.mass, ForceMode.Impulse);
+			float flightTime = 2f;
+			rigidbody.AddForce (Moon.Util.GetTrajectoryVelocity (transform.position, MonoSingleton<GameManager>.instance.GetStartPoint().position, flightTime, Physics.gravity) * rigidbody.mass, ForceMode.Impulse);
 		}
 		// ------------------------------------
 		
@@ -467,8 +467,8 @@ public class Player : MonoBehaviour
 		bJump = true;
 		MonoSingleton<GameManager>.instance.mainCamera.SetCameraMode(MainCamera.CAMERA_MODE.JUMP_READY);
 		
-		float y = 2f;
-		rigidbody.AddForce (Moon.Util.GetTrajectoryVelocity (transform.position, nextStagePos.position, y, Physics.gravity) * rigidbody.mass, ForceMode.Impulse);
+		float flightTime = 2f;
+		rigidbody.AddForce (Moon.Util.GetTrajectoryVelocity (transform.position, nextStagePos.position, flightTime, Physics.gravity) * rigidbody.mass, ForceMode.Impulse);
 	}
 
 	public bool IsEnemyAround()
@@ -721,7 +721,7 @@ public class Player : MonoBehaviour
 
 	public void FreezeEnemy()
 	{
-		GameObject egStart = MonoSingleton<EffectManager>.instance.PlayEffect(EffectManager.EFFECT_INDEX.EFFECT_FREEZE, transform.position);
+		MonoSingleton<EffectManager>.instance.PlayEffect(EffectManager.EFFECT_INDEX.EFFECT_FREEZE, transform.position);
 		Collider[] colList = Physics.OverlapSphere(gameObject.transform.position, MonoSingleton<SkillManager>.instance.GetRange(GoogleFu.skill_upgrade.rowIds.freeze));
 		
 		if(colList.Length != 0)
@@ -763,24 +763,24 @@ public class Player : MonoBehaviour
 				// 120 away gives 0.5 × 0.5 = 0.25, a landing a quarter of the way there. A target
 				// at the hero's own x and z divides by zero, and the infinite ratio is clamped to
 				// 1.
-				float distance = maxJumpDistance / Vector3.Distance(playerPos, targetPos);
+				float jumpRatio = maxJumpDistance / Vector3.Distance(playerPos, targetPos);
 				
 				Vector3 newTargetPos = hit.point;
-				if(distance > 1f)
+				if(jumpRatio > 1f)
 				{
 					// The gauge never counts as less than 0.2 here, so even a short charge moves
 					// the hero.
-					distance *= Mathf.Clamp(gaugeBar.value, 0.2f, 1f);
+					jumpRatio *= Mathf.Clamp(gaugeBar.value, 0.2f, 1f);
 
-					if(distance > 1f)
-						distance = 1f;
+					if(jumpRatio > 1f)
+						jumpRatio = 1f;
 				}
 				else
 				{
-					distance *= Mathf.Clamp(gaugeBar.value, 0.2f, 1f);
+					jumpRatio *= Mathf.Clamp(gaugeBar.value, 0.2f, 1f);
 				}
 
-				newTargetPos = Vector3.Lerp(transform.position, hit.point, distance);			
+				newTargetPos = Vector3.Lerp(transform.position, hit.point, jumpRatio);			
 
 				preditOb.SetActive(true);
 				preditOb.transform.position = newTargetPos + Vector3.up * 1f;
@@ -1131,7 +1131,6 @@ public class Player : MonoBehaviour
 		Invoke("InvokeMujuk", time);
 
 		invincibleEffect = MonoSingleton<EffectManager>.instance.PlayEffect(EffectManager.EFFECT_INDEX.EFFECT_INVINCIBLE, transform.position + Vector3.up * 5f);
-		Vector3 savePosition = invincibleEffect.transform.lossyScale;
 		// Parented so it follows the hero; the scale and offset below are in the hero's local
 		// space.
 		invincibleEffect.transform.parent = transform;

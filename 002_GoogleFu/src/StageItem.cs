@@ -24,23 +24,23 @@ public class StageItem : MonoBehaviour
 		Vector3 myPoint = new Vector2(transform.position.x, transform.position.z);
 		// Scale falls by 0.5 per unit of distance: 0.6 units away gives 0.7, and 2 units or more
 		// gives 0.
-		float distance = 1f - Vector3.Distance(myPoint, targetPoint) * 0.5f;
-		if(distance < 0)
+		float scale = 1f - Vector3.Distance(myPoint, targetPoint) * 0.5f;
+		if(scale < 0)
 		{
-			distance = 0;
+			scale = 0;
 		}
 		
-		transform.localScale = Vector3.one * distance;
+		transform.localScale = Vector3.one * scale;
 		// For example, a scale of 0.7 moves the item down by 24 and tilts it by 9 degrees.
-		transform.localPosition = new Vector3(transform.localPosition.x, -(1f-distance)*80, transform.localPosition.z);
+		transform.localPosition = new Vector3(transform.localPosition.x, -(1f-scale)*80, transform.localPosition.z);
 		
 		if(transform.position.x - viewPoint.x > 0)
 		{
-			transform.eulerAngles = Vector3.forward * -(1f-distance) * 30;
+			transform.eulerAngles = Vector3.forward * -(1f-scale) * 30;
 		}
 		else
 		{
-			transform.eulerAngles = Vector3.forward * (1f-distance) * 30;
+			transform.eulerAngles = Vector3.forward * (1f-scale) * 30;
 		}
 	}
 

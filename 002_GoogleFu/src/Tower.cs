@@ -45,14 +45,14 @@ public class Tower : MonoBehaviour {
 			//대상이 접근했을 경우 조준 
 			if(curTime > 2 && Vector3.Distance(currentTargetPosition,target.position) < 2){
 				curTime = 0;
-				Vector3 target_direction = target.position;
+				Vector3 targetPos = target.position;
 
 				//대상의 높이 보정 (Height Adjustment)
-				target_direction.y += 2;
+				targetPos.y += 2;
 
 				// ForceMode.Impulse divides the force by mass, so multiplying by mass makes the
 				// shell's starting velocity equal the computed trajectory velocity.
-				startingVelocity = Util.GetTrajectoryVelocity(spawnTarget.position, target_direction,lob,Physics.gravity)*projectile.mass;
+				startingVelocity = Util.GetTrajectoryVelocity(spawnTarget.position, targetPos,lob,Physics.gravity)*projectile.mass;
 
 				FireProjectile();
 			}

@@ -48,7 +48,7 @@ public class other_settingRow {
 		get { return GetStringDataByIndex(i); }
 	}
 	
-	static Dictionary <string,int> dm;
+	static Dictionary <string,int> _cntLen;
 	
 	/// <summary>
 	/// Column order is VALUEINT1, VALUEINT2, VALUESTRING1, VALUESTRING2. An index outside 0 to 3

@@ -55,7 +55,7 @@ public class skill_upgradeRow {
 		get { return GetStringDataByIndex(i); }
 	}
 	
-	static Dictionary <string,int> dn;
+	static Dictionary <string,int> _cntLen;
 	
 	public string GetStringDataByIndex(int index){
 		string str = string.Empty;

@@ -33,7 +33,7 @@ public class spawn_seet_for_programRow {
 		get { return GetStringDataByIndex(i); }
 	}
 	
-	static Dictionary <string,int> dp;
+	static Dictionary <string,int> _cntLen;
 	
 	public string GetStringDataByIndex(int index){
 		string str = string.Empty;

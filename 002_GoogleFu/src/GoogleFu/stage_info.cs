@@ -8,7 +8,7 @@ namespace GoogleFu {
 	public class stage_infoRow {
 		public int _GATEHP;
 		public int _GATECOUNT;
-		static Dictionary<string, int> dq = null;
+		static Dictionary<string, int> _cntLen = null;
 		/// <summary>
 		/// A value that fails to parse is logged, and its field keeps 0.
 		/// </summary>

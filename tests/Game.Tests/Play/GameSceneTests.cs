@@ -178,7 +178,7 @@ namespace GameTests.Play
 			Assert.Equal(next, Game.baseCampPosition.position);
 			int from = PlayRun.Lines.Count;
 			PlayRun.Do("wait 5");
-			Assert.Equal(2, Game.GetCurrentStage());
+			Assert.Equal(2, Game.GetCurrentSubStage());
 			Assert.Null(Find("SystemMessage"));
 			Assert.True(Moon.Util.GetDistanceXZ(next, Hero.transform.position) < 1f, Hero.transform.position.ToString());
 			Assert.Contains(PlayRun.Lines.Skip(from), l => l.StartsWith("stage unit score"));
