@@ -181,8 +181,7 @@ public class EffectManager : MonoSingleton<EffectManager> {
 
 			float feverPercen = Mathf.InverseLerp(10, maxAtk, MonoSingleton<GameManager>.instance.player.GetAtk() );
 
-			// These are the same values as MIN_LANDING_IMPACT_SCALE and MAX_LANDING_IMPACT_SCALE.
-			float lerpValue = Mathf.Lerp(6, 10, feverPercen);
+			float lerpValue = Mathf.Lerp(MIN_LANDING_IMPACT_SCALE, MAX_LANDING_IMPACT_SCALE, feverPercen);
 			obj.transform.localScale = Vector3.one * lerpValue;
 
 			Debug.Log("landing scale is " + lerpValue);
@@ -191,13 +190,11 @@ public class EffectManager : MonoSingleton<EffectManager> {
 
 		if(_index == EFFECT_INDEX.EFFECT_INVINCIBLE)
 		{
-			GameObject obj = Instantiate(invincibleEffectPrefab,pos, Quaternion.identity)as GameObject;
-			return obj;
+			return Instantiate(invincibleEffectPrefab,pos, Quaternion.identity)as GameObject;
 		}
 		if(_index == EFFECT_INDEX.EFFECT_BUILDOBJECT)
 		{
-			GameObject tobj = Instantiate(effectPrefabList[(int)_index],pos, Quaternion.identity)as GameObject;
-			return tobj;
+			return Instantiate(effectPrefabList[(int)_index],pos, Quaternion.identity)as GameObject;
 		}
 
 

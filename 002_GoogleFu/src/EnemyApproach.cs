@@ -151,8 +151,7 @@ public class EnemyApproach : EnemyBase
 	{
 		if(Vector3.Distance(MonoSingleton<GameManager>.instance.baseCampPosition.position, transform.position) < runRange)
 		{
-			// This 3.0 equals basecampColliderRadius; change both together.
-			if(bAttack == false && Vector3.Distance(MonoSingleton<GameManager>.instance.baseCampPosition.position, transform.position) - 3.0f < attackRange)
+			if(bAttack == false && Vector3.Distance(MonoSingleton<GameManager>.instance.baseCampPosition.position, transform.position) - basecampColliderRadius < attackRange)
 			{
 				(MonoSingleton<GameManager>.instance.baseCampPosition).GetComponent<BaseCamp>().Damage(atk);
 

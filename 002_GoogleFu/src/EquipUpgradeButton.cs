@@ -32,7 +32,7 @@ public class EquipUpgradeButton : MonoBehaviour {
             // currentItemIndex always points at the next level to buy, one above the stored
             // upgrade count.
             currentItemIndex = MonoSingleton<EquipItemManager>.instance.GetUpgradeItemIndex(category, MonoSingleton<UserInfoManager>.instance.GetUpgrade(category) + 1);
-            int addStatus = playerEquip.PreviewEquipItem(currentItemIndex);
+            playerEquip.PreviewEquipItem(currentItemIndex);
 
 
 

@@ -13,7 +13,6 @@ public class ExtraItemCheckBox : MonoBehaviour
 		price = GoogleFu.extra_item.Instance.GetRow((GoogleFu.extra_item.rowIds)_index)._PRICE;
 		transform.FindChild("PriceLabel").GetComponent<UILabel>().text = price.ToString();
 
-		string name = string.Empty;
 		switch(_index)
 		{
 			case ExtraItemPanel.EXTRAITEM.ITEM_POWER :

@@ -158,8 +158,7 @@ public class MainCamera : MonoBehaviour {
 	/// </summary>
 	void UpdateBoxColliderSize()
 	{
-		float interpolationValue = 1 ;
-		interpolationValue = Mathf.InverseLerp( (target.transform.position + defaultTargetDistance).y , (target.transform.position + jumpTargetDistance).y , transform.position.y);
+		float interpolationValue = Mathf.InverseLerp( (target.transform.position + defaultTargetDistance).y , (target.transform.position + jumpTargetDistance).y , transform.position.y);
 
 		boxCollider.size = Vector3.Lerp(defaultBoxSize, jumpBoxSize, interpolationValue);
 	}
@@ -313,9 +312,7 @@ public class MainCamera : MonoBehaviour {
 
 	Vector3 AdjustCameraPosition(Vector3 pos)
 	{
-		Vector3 newPos = pos;
-
-		return newPos;
+		return pos;
 	}
 
 

@@ -10,7 +10,6 @@ public class OutlineIcon : MonoBehaviour {
 
 	public UISprite blinkObject;	// blink
 	private UISprite uisprite;
-	private UISprite uisprite2;
 
 	public float fixValue = 0.05f;
 

@@ -9,8 +9,6 @@ public class SubstageButton : MonoBehaviour
 	// item test panle
 	public GameObject extraItemPanel;
 
-	float mds;
-
 	void Start () 
 	{
 		scrollView = transform.parent.parent.GetComponent<UIScrollView>();
@@ -27,16 +25,8 @@ public class SubstageButton : MonoBehaviour
 		Vector3 myPoint = new Vector2(transform.position.x, transform.position.z);
 		// The distance is clamped to 1, so the tilt is at most 100 degrees to either side.
 		float distance = Vector3.Distance(myPoint, targetPoint) * 1f;
-		float distance2 = distance;
-
 		distance = Mathf.Clamp(distance, 0, 1);
 
-		if(distance2 < 0)
-		{
-			distance2 = 0;
-		}
-		// This value is not used later on.
-		float d = Mathf.Sin(transform.eulerAngles.z);
 
 
 		if(transform.position.x - viewPoint.x > 0)

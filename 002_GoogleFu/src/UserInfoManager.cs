@@ -82,7 +82,7 @@ public class UserInfoManager : MonoSingleton<UserInfoManager>
 		DontDestroyOnLoad(this);
 		InitData();
 
-		equipItemList[ 3] = 1; // 부트
+		equipItemList[(int)EquipItem.EQUIP_TYPE.BOOTS] = 1; // 부트
 		
 		Load();
 	}
@@ -114,7 +114,7 @@ public class UserInfoManager : MonoSingleton<UserInfoManager>
 		myInventoryList = new List<int>();
 		equipSkillList = new List<int>();
 
-		extraItemEquip = new bool[3];
+		extraItemEquip = new bool[(int)ExtraItemPanel.EXTRAITEM.MAX_COUNT];
 		ClearExtraItem();
 
 		// Picks the UI language from the device; Load later overrides it if a language was saved.
@@ -544,7 +544,7 @@ public class UserInfoManager : MonoSingleton<UserInfoManager>
 	
 	public void ClearExtraItem()
 	{
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < (int)ExtraItemPanel.EXTRAITEM.MAX_COUNT; i++) {
 			extraItemEquip[i] = false;
 		}
 	}
@@ -628,7 +628,6 @@ public class UserInfoManager : MonoSingleton<UserInfoManager>
 	/// </summary>
 	public string MakeFileTag(string _tag)
 	{
-		var tagName = string.Format("{0}?tag={1}", FILE_NAME, _tag);		  // slot을 사용할 수 없게 되어서
-		return tagName;
+		return string.Format("{0}?tag={1}", FILE_NAME, _tag);		  // slot을 사용할 수 없게 되어서
 	}	
 }

@@ -240,7 +240,7 @@ public sealed class group_seet {
             // ArgumentException, or a type derived from it. The same goes for a number beyond 122,
             // where the list index throws ArgumentOutOfRangeException. The handler below catches
             // all of these.
-            row = Rows[(int)(int)Enum.Parse(typeof(rowIds), rowString)];
+            row = Rows[(int)Enum.Parse(typeof(rowIds), rowString)];
         } catch (ArgumentException) {
             Debug.LogError(rowString + " is not a member of the rowIds enumeration.");
         }
