@@ -60,14 +60,11 @@ namespace GameTests.Game
 		{
 			Engine.Reset();
 			MoveHelperByiTween move = null;
-			ScaleHelperByiTween scale = null;
 			Engine.Build(() =>
 			{
 				move = new GameObject("Banner").AddComponent<MoveHelperByiTween>();
 				move.type = MoveHelperByiTween.MOVE_TYPE.UP;
 				move.bAutoDisable = true;
-				scale = new GameObject("Badge").AddComponent<ScaleHelperByiTween>();
-				scale.animationTime = 1f;
 			});
 			Engine.Frame();
 			Assert.InRange(move.transform.position.y, -2.3f, -1.7f);
@@ -78,6 +75,7 @@ namespace GameTests.Game
 			Assert.True(move.gameObject.activeSelf);
 
 			Engine.Reset();
+			ScaleHelperByiTween scale = null;
 			Engine.Build(() => { scale = new GameObject("Badge").AddComponent<ScaleHelperByiTween>(); scale.animationTime = 1f; });
 			Engine.Run(1f);
 			scale.StartAnimation();
